@@ -1,0 +1,369 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Audio;
+
+namespace GameStateManagement
+{
+    class CountdownMode : GameScreen
+    {
+        public static int Score = 0;
+        ContentManager content;
+        public static Viewport viewport;
+        Player player = new Player();
+        SpriteFont XirodFont;
+        float pauseAlpha;
+        GamePadState previousGamePadState;
+        List<Enemy> Enemies = new List<Enemy>();
+        Texture2D EnemySprite;
+        bool DebugMode = false;
+        Texture2D DebugTexture;
+        float fps;
+        bool justunpaused = false;
+        double SpawnTimer = 0;
+        double TimerTimer = 0;
+        double StarTimer = 0;
+        double KillStreakTimer = 0;
+        double NearDeathtimer = 0;
+        double MultiplierTimer = 0;
+        int Multiplier = 1;
+        List<Star> Stars = new List<Star>();
+        Texture2D StarSprite;
+        int StarsCollected = 0;
+        Color LastEnemyColor = new Color();
+        int SameColorStreak = 0;
+        int DifferentColorStreak = 0;
+        int Countdown = 10000;
+       
+
+        public CountdownMode()
+        {
+            TransitionOnTime = TimeSpan.FromSeconds(1.5);
+            TransitionOffTime = TimeSpan.FromSeconds(0.5);
+        }
+
+        public override void LoadContent()
+        {
+            if (content == null)
+                content = new ContentManager(ScreenManager.Game.Services, "Content");
+            OptionsMenuScreen.LoadOptions();
+            MusicPlayer.PlayMusic();
+            viewport = ScreenManager.GraphicsDevice.Viewport;
+            player.Sprite = content.Load<Texture2D>("Player");
+            player.Position = new Vector2((ViewportSizer.xmaxpos - player.Sprite.Width) / 2, (ViewportSizer.ymaxpos - player.Sprite.Height) / 2);
+            player.ColorState = Color.Green;
+            EnemySprite = content.Load<Texture2D>("Enemy");
+            StarSprite = content.Load<Texture2D>("Star");
+            DebugTexture = new Texture2D(ScreenManager.GraphicsDevice, 1, 1);
+            DebugTexture.SetData(new Color[] { Color.White });
+            XirodFont = content.Load<SpriteFont>("XirodFont");
+            Score = 0; 
+            ScreenManager.Game.ResetElapsedTime();
+        }
+
+        public override void UnloadContent()
+        {
+            content.Unload();
+        }
+
+        public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
+        {
+            base.Update(gameTime, otherScreenHasFocus, false);
+            if (coveredByOtherScreen)
+                pauseAlpha = Math.Min(pauseAlpha + 1f / 32, 1);
+            else
+                pauseAlpha = Math.Max(pauseAlpha - 1f / 32, 0);
+            if (IsActive)
+            {
+                SpawnTimer += gameTime.ElapsedGameTime.TotalMilliseconds;
+                StarTimer += gameTime.ElapsedGameTime.TotalMilliseconds;
+                TimerTimer += gameTime.ElapsedGameTime.TotalMinutes;
+                fps = 1 / (float)gameTime.ElapsedGameTime.TotalSeconds;
+                if (player.KillStreak == true)
+                {
+                    KillStreakTimer += gameTime.ElapsedGameTime.TotalMilliseconds;
+                    if (KillStreakTimer > 150)
+                    {
+                        KillStreakTimer = 0;
+                        player.KillStreak = false;
+                    }
+                }
+                if (player.NearDeath == true)
+                {
+                    if (OptionsMenuScreen.antiBS == false)
+                    {
+                        GameStateManagement.ScreenManager.hit.Play();
+                        Countdown -= 1000;
+                    }
+                    else
+                    {
+                        NearDeathtimer += gameTime.ElapsedGameTime.TotalMilliseconds;
+                        if (NearDeathtimer > 150)
+                        {
+                            GameStateManagement.ScreenManager.hit.Play();
+                            NearDeathtimer = 0;
+                            player.NearDeath = false;
+                            Countdown -= 1000;
+                        }
+                    }
+                }
+                if (Multiplier > 1)
+                {
+                    MultiplierTimer += gameTime.ElapsedGameTime.TotalMilliseconds;
+                    if (MultiplierTimer > 1000)
+                    {
+                        Multiplier = 1;
+                        MultiplierTimer = 0;
+                    }
+                }
+                UpdateEnemy();
+                UpdateStar();
+                Countdown--;
+                if(Countdown < 0)
+                {
+                    GameOver();
+                }
+                UpdateChallenges();
+            }
+        }
+
+        private void UpdateChallenges()
+        {
+            if(Score >= 3000) Challenges.ScoreI = true;
+            if (Score >= 10000) Challenges.ScoreII = true;
+            if (Score >= 25000) Challenges.ScoreIII = true;
+            if (Score >= 100000) Challenges.ScoreIV = true;
+            if (Score >= 1000000) Challenges.ScoreV = true;
+            if (Multiplier >= 3) Challenges.MultiplierI = true;
+            if (Multiplier >= 5) Challenges.MultiplierII = true;
+            if (Multiplier >= 7) Challenges.MultiplierIII = true;
+            if (Multiplier >= 10) Challenges.MultiplierIV = true;
+            if (StarsCollected >= 1) Challenges.OneUpI = true;
+            if (StarsCollected >= 3) Challenges.OneUpII = true;
+            if (StarsCollected >= 6) Challenges.OneUpIII = true;
+            if (StarsCollected >= 10) Challenges.OneUpIV = true;
+            if (SameColorStreak >= 15) Challenges.Colorist = true;
+            if (DifferentColorStreak >= 5) Challenges.ConsecutiveI = true;
+            if (DifferentColorStreak >= 10) Challenges.ConsecutiveII = true;
+            if (DifferentColorStreak >= 15) Challenges.ConsecutiveIII = true;
+            if (DifferentColorStreak >= 20) Challenges.ConsecutiveIV = true;
+            if (TimerTimer >= 3) Challenges.CountDownWizardI = true;
+            if (TimerTimer >= 6) Challenges.CountDownWizardI = true;
+            if (TimerTimer >= 12) Challenges.CountDownWizardI = true;
+            Challenges.CheckCompletion();
+        }
+
+        public override void HandleInput(InputState input)
+        {
+            if (input == null)
+                throw new ArgumentNullException("input");
+
+            int playerIndex = (int)ControllingPlayer.Value;
+
+            KeyboardState keyboardState = input.CurrentKeyboardStates[playerIndex];
+            GamePadState gamePadState = input.CurrentGamePadStates[playerIndex];
+
+            bool gamePadDisconnected = !gamePadState.IsConnected &&
+                                       input.GamePadWasConnected[playerIndex];
+
+            if (input.IsPauseGame(ControllingPlayer) || gamePadDisconnected)
+            {
+                justunpaused = true;
+                ScreenManager.AddScreen(new PauseMenuScreen(), ControllingPlayer);
+            }
+            else if (justunpaused == true)
+            {
+                if (gamePadState.IsButtonUp(Buttons.A) && gamePadState.IsButtonUp(Buttons.B))
+                {
+                    justunpaused = false;
+                }
+            }
+            else
+            {
+                UpdatePlayer(input.CurrentGamePadStates[playerIndex]);
+            }
+            previousGamePadState = gamePadState;
+        }
+
+        private void UpdatePlayer(GamePadState gamePadState)
+        {
+            player.ChangeColor(gamePadState, previousGamePadState);
+            player.Move(gamePadState);
+        }
+
+
+        private void UpdateEnemy()
+        {
+            if (SpawnTimer > 1000 - Score/50)
+            {
+                Enemy newEnemy = new Enemy();
+                newEnemy.Sprite = EnemySprite;
+                newEnemy.SetColor(5);
+                newEnemy.spawn(Score);
+                Enemies.Add(newEnemy);
+                SpawnTimer = 0;
+            }
+            for (var i = 0; i < Enemies.Count; i++)
+            {
+                Enemies[i].Move();
+                if (player.CollisionRectangle.Intersects(Enemies[i].CollisionRectangle))
+                {
+                    if (Enemies[i].ColorState == player.ColorState || player.KillStreak == true || player.NearDeath == true)
+                    {
+                        GameStateManagement.ScreenManager.score.Play();
+                        Score += 150 * Multiplier;
+                        player.KillStreak = true;
+                        player.NearDeath = false;
+                        NearDeathtimer = 0;
+                        Multiplier++;
+                        MultiplierTimer = 0;
+                        if(Enemies[i].ColorState == LastEnemyColor)
+                        {
+                            SameColorStreak++;
+                            DifferentColorStreak = 0;
+                        }
+                        else
+                        {
+                            LastEnemyColor = Enemies[i].ColorState;
+                            SameColorStreak = 0;
+                            DifferentColorStreak++;
+                        }
+                        Enemies.RemoveAt(i);
+                        i--;
+                    }
+                    else
+                    {
+                        Enemies.RemoveAt(i);
+                        i--;
+                        player.NearDeath = true;
+                        Multiplier = 1;
+                    }
+                }
+                else if (Enemies[i].Position.X < ViewportSizer.xminpos - 75 || Enemies[i].Position.X > ViewportSizer.xmaxpos + 75
+                    || Enemies[i].Position.Y < ViewportSizer.yminpos - 75 || Enemies[i].Position.Y > ViewportSizer.ymaxpos + 75)
+                {
+                    Enemies.RemoveAt(i);
+                    i--;
+                }
+            }
+        }
+        private void UpdateStar()
+        {
+            if (StarTimer > 30000)
+            {
+                Star newStar = new Star();
+                newStar.Sprite = StarSprite;
+                newStar.SetColor(5);
+                newStar.spawn(Score);
+                Stars.Add(newStar);
+                StarTimer = 0;
+            }
+            for (var i = 0; i < Stars.Count; i++)
+            {
+                Stars[i].Move();
+                if (player.CollisionRectangle.Intersects(Stars[i].CollisionRectangle))
+                {
+                    if (Stars[i].ColorState == player.ColorState || player.KillStreak == true || player.NearDeath == true)
+                    {
+                        GameStateManagement.ScreenManager.oneup.Play();
+                        Score += 500 * Multiplier;
+                        player.KillStreak = true;
+                        player.NearDeath = false;
+                        NearDeathtimer = 0;
+                        Multiplier++;
+                        MultiplierTimer = 0;
+                        Countdown += 1000;
+                        StarsCollected++;
+                        if (Stars[i].ColorState == LastEnemyColor)
+                        {
+                            SameColorStreak++;
+                            DifferentColorStreak = 0;
+                        }
+                        else
+                        {
+                            LastEnemyColor = Stars[i].ColorState;
+                            SameColorStreak = 0;
+                            DifferentColorStreak++;
+                        }
+                        Stars.RemoveAt(i);
+                        i--;
+                    }
+                    else
+                    {
+                        Stars.RemoveAt(i);
+                        GameOver(); 
+                    }
+                }
+                else if (Stars[i].Position.X < ViewportSizer.xminpos - 75 || Stars[i].Position.X > ViewportSizer.xmaxpos + 75
+                    || Stars[i].Position.Y < ViewportSizer.yminpos - 75 || Stars[i].Position.Y > ViewportSizer.ymaxpos + 75)
+                {
+                    Stars.RemoveAt(i);
+                    i--;
+                }
+            }
+        }
+        public void GameOver()
+        {
+            GameStateManagement.ScreenManager.gameover.Play();
+            Challenges.SaveChallenges();
+            int playerIndex = (int)ControllingPlayer.Value;
+            player.Alive = false;
+            if (Score > HighScore.Score)
+                HighScore.Score = Score;
+            HighScore.SaveHighScore();
+            MusicPlayer.PlayMusic();
+            LoadingScreen.Load(ScreenManager, false, null, new BackgroundScreen(), new MainMenuScreen());
+        }
+        public override void Draw(GameTime gameTime)
+        {
+            ScreenManager.GraphicsDevice.Clear(ClearOptions.Target, Color.Black, 0, 0);
+            SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
+            spriteBatch.Begin();
+            spriteBatch.Draw(player.Sprite, player.Position, player.ColorState);
+            if (DebugMode == true)
+            {
+                spriteBatch.Draw(DebugTexture, player.CollisionRectangle, player.ColorState);
+            }
+            foreach (Enemy enemy in Enemies)
+            { 
+                spriteBatch.Draw(enemy.Sprite, enemy.Position, enemy.ColorState);
+                if (DebugMode == true)
+                {
+                    spriteBatch.Draw(DebugTexture, enemy.CollisionRectangle, enemy.ColorState);
+                }
+            }
+            foreach (Star star in Stars)
+            {
+                spriteBatch.Draw(star.Sprite, star.Position, star.ColorState);
+                if (DebugMode == true)
+                {
+                    spriteBatch.Draw(DebugTexture, star.CollisionRectangle, star.ColorState);
+                }
+            }
+            if (Countdown < 1000)
+                spriteBatch.DrawString(XirodFont, "Time: " + Convert.ToString(Countdown), new Vector2(ViewportSizer.xminpos + 50, ViewportSizer.yminpos + 25), Color.Red);
+            else
+                spriteBatch.DrawString(XirodFont, "Time: " + Convert.ToString(Countdown), new Vector2(ViewportSizer.xminpos + 50, ViewportSizer.yminpos + 25), new Color(255, 96, 0));
+            
+            spriteBatch.DrawString(XirodFont, "Score: " + Convert.ToString(Score), new Vector2((ViewportSizer.xmaxpos - XirodFont.MeasureString("Score: " + Convert.ToString(Score)).X)/2, ViewportSizer.yminpos + 25), new Color(255, 96, 0));
+            spriteBatch.DrawString(XirodFont, "Combo: " + Convert.ToString(Multiplier), new Vector2((ViewportSizer.xmaxpos - 50 - XirodFont.MeasureString("Combo: " + Convert.ToString(Multiplier)).X), ViewportSizer.yminpos + 25), new Color(255, 96, 0));
+            if (DebugMode == true)
+            {
+                spriteBatch.DrawString(XirodFont, "Movement Value: " + Convert.ToString(player.Movement.X) + "," + Convert.ToString(player.Movement.Y), new Vector2(50, ViewportSizer.ymaxpos - 50), new Color(255, 96, 0));
+                spriteBatch.DrawString(XirodFont, "TimerTimer: " + Convert.ToString(TimerTimer) + "jaja", new Vector2(ViewportSizer.xmaxpos / 2, ViewportSizer.ymaxpos - 50), new Color(255, 96, 0));
+                spriteBatch.DrawString(XirodFont, "Killstreak: " + Convert.ToString(player.KillStreak), new Vector2(50, ViewportSizer.ymaxpos - 75), new Color(255, 96, 0));
+                spriteBatch.DrawString(XirodFont, "Near Death: " + Convert.ToString(player.NearDeath), new Vector2(ViewportSizer.xmaxpos / 2, ViewportSizer.ymaxpos - 75), new Color(255, 96, 0));
+            }
+            spriteBatch.End();
+            if (TransitionPosition > 0 || pauseAlpha > 0)
+            {
+                float alpha = MathHelper.Lerp(1f - TransitionAlpha, 1f, pauseAlpha / 2);
+                ScreenManager.FadeBackBufferToBlack(alpha);
+            }
+        }
+    }
+}
