@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Media;
 using System;
 using System.IO.IsolatedStorage; // for storage
 #if WINDOWS_PHONE
-using Microsoft.Devices;
 #endif
 
 
