@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 
 #endregion
@@ -180,7 +179,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle(0, 0, 0, 0);
                         bodypartSeventyEight = new Rectangle(0, 0, 0, 0);
                         bodypartSeventyNine = new Rectangle(0, 0, 0, 0);
-                        bodypartEight = new Rectangle(0, 0, 0, 0);
+                        bodypartEighty = new Rectangle(0, 0, 0, 0);
                         bodypartEightyOne = new Rectangle(0, 0, 0, 0);
                         bodypartEightyTwo = new Rectangle(0, 0, 0, 0);
                         bodypartEightyThree = new Rectangle(0, 0, 0, 0);
@@ -296,7 +295,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle(0, 0, 0, 0);
                         bodypartSeventyEight = new Rectangle(0, 0, 0, 0);
                         bodypartSeventyNine = new Rectangle(0, 0, 0, 0);
-                        bodypartEight = new Rectangle(0, 0, 0, 0);
+                        bodypartEighty = new Rectangle(0, 0, 0, 0);
                         bodypartEightyOne = new Rectangle(0, 0, 0, 0);
                         bodypartEightyTwo = new Rectangle(0, 0, 0, 0);
                         bodypartEightyThree = new Rectangle(0, 0, 0, 0);
@@ -423,7 +422,7 @@ namespace GameStateManagement
                     bodypartSeventySeven = new Rectangle(0, 0, 0, 0);
                     bodypartSeventyEight = new Rectangle(0, 0, 0, 0);
                     bodypartSeventyNine = new Rectangle(0, 0, 0, 0);
-                    bodypartEight = new Rectangle(0, 0, 0, 0);
+                    bodypartEighty = new Rectangle(0, 0, 0, 0);
                     bodypartEightyOne = new Rectangle(0, 0, 0, 0);
                     bodypartEightyTwo = new Rectangle(0, 0, 0, 0);
                     bodypartEightyThree = new Rectangle(0, 0, 0, 0);

@@ -150,7 +150,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle();
                         bodypartSeventyEight = new Rectangle();
                         bodypartSeventyNine = new Rectangle();
-                        bodypartEight = new Rectangle();
+                        bodypartEighty = new Rectangle();
                         bodypartEightyOne = new Rectangle();
                         bodypartEightyTwo = new Rectangle();
                         bodypartEightyThree = new Rectangle();
@@ -263,7 +263,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle();
                         bodypartSeventyEight = new Rectangle();
                         bodypartSeventyNine = new Rectangle();
-                        bodypartEight = new Rectangle();
+                        bodypartEighty = new Rectangle();
                         bodypartEightyOne = new Rectangle();
                         bodypartEightyTwo = new Rectangle();
                         bodypartEightyThree = new Rectangle();
@@ -387,7 +387,7 @@ namespace GameStateManagement
                     bodypartSeventySeven = new Rectangle();
                     bodypartSeventyEight = new Rectangle();
                     bodypartSeventyNine = new Rectangle();
-                    bodypartEight = new Rectangle();
+                    bodypartEighty = new Rectangle();
                     bodypartEightyOne = new Rectangle();
                     bodypartEightyTwo = new Rectangle();
                     bodypartEightyThree = new Rectangle();

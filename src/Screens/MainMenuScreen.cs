@@ -32,6 +32,9 @@ namespace GameStateManagement
             foreach (string label in labels)
                 MenuEntries.Add(new MenuEntry(label));
 
+            MenuEntries[2].Selected += (sender, e) => Open(e, new Snake());
+            MenuEntries[4].Selected += (sender, e) => Open(e, new TNEG());
+            MenuEntries[6].Selected += (sender, e) => Open(e, new Finish3());
             MenuEntries[7].Selected += (sender, e) => Open(e, new Drums());
             MenuEntries[8].Selected += (sender, e) => Open(e, new Draw360());
             MenuEntries[9].Selected += (sender, e) => Open(e, new Password());

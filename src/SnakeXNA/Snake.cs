@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -375,6 +376,123 @@ namespace GameStateManagement
 
             #endregion
 
+        }
+        #endregion
+        #region Collision
+        /// <summary>
+        /// The head has met the food: score 10, give the body part that the
+        /// new score reveals its size (NewPart only moves it), and put the
+        /// food on a random cell.
+        /// </summary>
+        public void Collsion()
+        {
+            Score += 10;
+            switch (Score / 10)
+            {
+                case 1: bodypartOne.Width = bodypartOne.Height = 25; break;
+                case 2: bodypartTwo.Width = bodypartTwo.Height = 25; break;
+                case 3: bodypartThree.Width = bodypartThree.Height = 25; break;
+                case 4: bodypartFour.Width = bodypartFour.Height = 25; break;
+                case 5: bodypartFive.Width = bodypartFive.Height = 25; break;
+                case 6: bodypartSix.Width = bodypartSix.Height = 25; break;
+                case 7: bodypartSeven.Width = bodypartSeven.Height = 25; break;
+                case 8: bodypartEight.Width = bodypartEight.Height = 25; break;
+                case 9: bodypartNine.Width = bodypartNine.Height = 25; break;
+                case 10: bodypartTen.Width = bodypartTen.Height = 25; break;
+                case 11: bodypartEleven.Width = bodypartEleven.Height = 25; break;
+                case 12: bodypartTwelve.Width = bodypartTwelve.Height = 25; break;
+                case 13: bodypartThirteen.Width = bodypartThirteen.Height = 25; break;
+                case 14: bodypartFourteen.Width = bodypartFourteen.Height = 25; break;
+                case 15: bodypartFifteen.Width = bodypartFifteen.Height = 25; break;
+                case 16: bodypartSixteen.Width = bodypartSixteen.Height = 25; break;
+                case 17: bodypartSeventeen.Width = bodypartSeventeen.Height = 25; break;
+                case 18: bodypartEighteen.Width = bodypartEighteen.Height = 25; break;
+                case 19: bodypartNineteen.Width = bodypartNineteen.Height = 25; break;
+                case 20: bodypartTwenty.Width = bodypartTwenty.Height = 25; break;
+                case 21: bodypartTwentyOne.Width = bodypartTwentyOne.Height = 25; break;
+                case 22: bodypartTwentyTwo.Width = bodypartTwentyTwo.Height = 25; break;
+                case 23: bodypartTwentyThree.Width = bodypartTwentyThree.Height = 25; break;
+                case 24: bodypartTwentyFour.Width = bodypartTwentyFour.Height = 25; break;
+                case 25: bodypartTwentyFive.Width = bodypartTwentyFive.Height = 25; break;
+                case 26: bodypartTwentySix.Width = bodypartTwentySix.Height = 25; break;
+                case 27: bodypartTwentySeven.Width = bodypartTwentySeven.Height = 25; break;
+                case 28: bodypartTwentyEight.Width = bodypartTwentyEight.Height = 25; break;
+                case 29: bodypartTwentyNine.Width = bodypartTwentyNine.Height = 25; break;
+                case 30: bodypartThirty.Width = bodypartThirty.Height = 25; break;
+                case 31: bodypartThirtyOne.Width = bodypartThirtyOne.Height = 25; break;
+                case 32: bodypartThirtyTwo.Width = bodypartThirtyTwo.Height = 25; break;
+                case 33: bodypartThirtyThree.Width = bodypartThirtyThree.Height = 25; break;
+                case 34: bodypartThirtyFour.Width = bodypartThirtyFour.Height = 25; break;
+                case 35: bodypartThirtyFive.Width = bodypartThirtyFive.Height = 25; break;
+                case 36: bodypartThirtySix.Width = bodypartThirtySix.Height = 25; break;
+                case 37: bodypartThirtySeven.Width = bodypartThirtySeven.Height = 25; break;
+                case 38: bodypartThirtyEight.Width = bodypartThirtyEight.Height = 25; break;
+                case 39: bodypartThirtyNine.Width = bodypartThirtyNine.Height = 25; break;
+                case 40: bodypartFourty.Width = bodypartFourty.Height = 25; break;
+                case 41: bodypartFourtyOne.Width = bodypartFourtyOne.Height = 25; break;
+                case 42: bodypartFourtyTwo.Width = bodypartFourtyTwo.Height = 25; break;
+                case 43: bodypartFourtyThree.Width = bodypartFourtyThree.Height = 25; break;
+                case 44: bodypartFourtyFour.Width = bodypartFourtyFour.Height = 25; break;
+                case 45: bodypartFourtyFive.Width = bodypartFourtyFive.Height = 25; break;
+                case 46: bodypartFourtySix.Width = bodypartFourtySix.Height = 25; break;
+                case 47: bodypartFourtySeven.Width = bodypartFourtySeven.Height = 25; break;
+                case 48: bodypartFourtyEight.Width = bodypartFourtyEight.Height = 25; break;
+                case 49: bodypartFourtyNine.Width = bodypartFourtyNine.Height = 25; break;
+                case 50: bodypartFifty.Width = bodypartFifty.Height = 25; break;
+                case 51: bodypartFiftyOne.Width = bodypartFiftyOne.Height = 25; break;
+                case 52: bodypartFiftyTwo.Width = bodypartFiftyTwo.Height = 25; break;
+                case 53: bodypartFiftyThree.Width = bodypartFiftyThree.Height = 25; break;
+                case 54: bodypartFiftyFour.Width = bodypartFiftyFour.Height = 25; break;
+                case 55: bodypartFiftyFive.Width = bodypartFiftyFive.Height = 25; break;
+                case 56: bodypartFiftySix.Width = bodypartFiftySix.Height = 25; break;
+                case 57: bodypartFiftySeven.Width = bodypartFiftySeven.Height = 25; break;
+                case 58: bodypartFiftyEight.Width = bodypartFiftyEight.Height = 25; break;
+                case 59: bodypartFiftyNine.Width = bodypartFiftyNine.Height = 25; break;
+                case 60: bodypartSixty.Width = bodypartSixty.Height = 25; break;
+                case 61: bodypartSixtyOne.Width = bodypartSixtyOne.Height = 25; break;
+                case 62: bodypartSixtyTwo.Width = bodypartSixtyTwo.Height = 25; break;
+                case 63: bodypartSixtyThree.Width = bodypartSixtyThree.Height = 25; break;
+                case 64: bodypartSixtyFour.Width = bodypartSixtyFour.Height = 25; break;
+                case 65: bodypartSixtyFive.Width = bodypartSixtyFive.Height = 25; break;
+                case 66: bodypartSixtySix.Width = bodypartSixtySix.Height = 25; break;
+                case 67: bodypartSixtySeven.Width = bodypartSixtySeven.Height = 25; break;
+                case 68: bodypartSixtyEight.Width = bodypartSixtyEight.Height = 25; break;
+                case 69: bodypartSixtyNine.Width = bodypartSixtyNine.Height = 25; break;
+                case 70: bodypartSeventy.Width = bodypartSeventy.Height = 25; break;
+                case 71: bodypartSeventyOne.Width = bodypartSeventyOne.Height = 25; break;
+                case 72: bodypartSeventyTwo.Width = bodypartSeventyTwo.Height = 25; break;
+                case 73: bodypartSeventyThree.Width = bodypartSeventyThree.Height = 25; break;
+                case 74: bodypartSeventyFour.Width = bodypartSeventyFour.Height = 25; break;
+                case 75: bodypartSeventyFive.Width = bodypartSeventyFive.Height = 25; break;
+                case 76: bodypartSeventySix.Width = bodypartSeventySix.Height = 25; break;
+                case 77: bodypartSeventySeven.Width = bodypartSeventySeven.Height = 25; break;
+                case 78: bodypartSeventyEight.Width = bodypartSeventyEight.Height = 25; break;
+                case 79: bodypartSeventyNine.Width = bodypartSeventyNine.Height = 25; break;
+                case 80: bodypartEighty.Width = bodypartEighty.Height = 25; break;
+                case 81: bodypartEightyOne.Width = bodypartEightyOne.Height = 25; break;
+                case 82: bodypartEightyTwo.Width = bodypartEightyTwo.Height = 25; break;
+                case 83: bodypartEightyThree.Width = bodypartEightyThree.Height = 25; break;
+                case 84: bodypartEightyFour.Width = bodypartEightyFour.Height = 25; break;
+                case 85: bodypartEightyFive.Width = bodypartEightyFive.Height = 25; break;
+                case 86: bodypartEightySix.Width = bodypartEightySix.Height = 25; break;
+                case 87: bodypartEightySeven.Width = bodypartEightySeven.Height = 25; break;
+                case 88: bodypartEightyEight.Width = bodypartEightyEight.Height = 25; break;
+                case 89: bodypartEightyNine.Width = bodypartEightyNine.Height = 25; break;
+                case 90: bodypartNinety.Width = bodypartNinety.Height = 25; break;
+                case 91: bodypartNinetyOne.Width = bodypartNinetyOne.Height = 25; break;
+                case 92: bodypartNinetyTwo.Width = bodypartNinetyTwo.Height = 25; break;
+                case 93: bodypartNinetyThree.Width = bodypartNinetyThree.Height = 25; break;
+                case 94: bodypartNinetyFour.Width = bodypartNinetyFour.Height = 25; break;
+                case 95: bodypartNinetyFive.Width = bodypartNinetyFive.Height = 25; break;
+                case 96: bodypartNinetySix.Width = bodypartNinetySix.Height = 25; break;
+                case 97: bodypartNinetySeven.Width = bodypartNinetySeven.Height = 25; break;
+                case 98: bodypartNinetyEight.Width = bodypartNinetyEight.Height = 25; break;
+                case 99: bodypartNinetyNine.Width = bodypartNinetyNine.Height = 25; break;
+                case 100: bodypartHundred.Width = bodypartHundred.Height = 25; break;
+            }
+            Random randnum11 = new Random();
+            food.X = RandomPosition[randnum11.Next(0, 20)];
+            food.Y = RandomPosition[randnum11.Next(0, 16)];
         }
         #endregion
     }

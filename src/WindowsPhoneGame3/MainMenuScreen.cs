@@ -160,7 +160,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle();
                         bodypartSeventyEight = new Rectangle();
                         bodypartSeventyNine = new Rectangle();
-                        bodypartEight = new Rectangle();
+                        bodypartEighty = new Rectangle();
                         bodypartEightyOne = new Rectangle();
                         bodypartEightyTwo = new Rectangle();
                         bodypartEightyThree = new Rectangle();
@@ -279,7 +279,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle();
                         bodypartSeventyEight = new Rectangle();
                         bodypartSeventyNine = new Rectangle();
-                        bodypartEight = new Rectangle();
+                        bodypartEighty = new Rectangle();
                         bodypartEightyOne = new Rectangle();
                         bodypartEightyTwo = new Rectangle();
                         bodypartEightyThree = new Rectangle();
@@ -411,7 +411,7 @@ namespace GameStateManagement
                     bodypartSeventySeven = new Rectangle();
                     bodypartSeventyEight = new Rectangle();
                     bodypartSeventyNine = new Rectangle();
-                    bodypartEight = new Rectangle();
+                    bodypartEighty = new Rectangle();
                     bodypartEightyOne = new Rectangle();
                     bodypartEightyTwo = new Rectangle();
                     bodypartEightyThree = new Rectangle();

@@ -184,7 +184,10 @@ namespace GameStateManagement.Tests
             {
                 T screen = Screen<T>();
                 if (screen != null && Screens.Length == 1 + Screens.Count(s => s is BackgroundScreen))
+                {
+                    Step(2); // its first updates see the pad as it is now
                     return screen;
+                }
                 Step();
             }
             throw new Xunit.Sdk.XunitException(typeof(T).Name + " did not open; screens: " +

@@ -2,12 +2,10 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using Win8NotDefined;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 #endregion
 namespace GameStateManagement
@@ -174,7 +172,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle();
                         bodypartSeventyEight = new Rectangle();
                         bodypartSeventyNine = new Rectangle();
-                        bodypartEight = new Rectangle();
+                        bodypartEighty = new Rectangle();
                         bodypartEightyOne = new Rectangle();
                         bodypartEightyTwo = new Rectangle();
                         bodypartEightyThree = new Rectangle();
@@ -288,7 +286,7 @@ namespace GameStateManagement
                         bodypartSeventySeven = new Rectangle();
                         bodypartSeventyEight = new Rectangle();
                         bodypartSeventyNine = new Rectangle();
-                        bodypartEight = new Rectangle();
+                        bodypartEighty = new Rectangle();
                         bodypartEightyOne = new Rectangle();
                         bodypartEightyTwo = new Rectangle();
                         bodypartEightyThree = new Rectangle();
@@ -329,7 +327,7 @@ namespace GameStateManagement
                     R = r.Next(0, 16);
                     food.Y = RandomPosition[R];
                     direction = "up";
-                    bgMusic = Content.Load<Song>("SnakeTitle");
+                    bgMusic = Content.Load<Song>("Snake//Title");
                     MediaPlayer.Play(bgMusic);
                     MediaPlayer.Volume = .25f;
                     MediaPlayer.IsRepeating = true;
@@ -414,7 +412,7 @@ namespace GameStateManagement
                     bodypartSeventySeven = new Rectangle();
                     bodypartSeventyEight = new Rectangle();
                     bodypartSeventyNine = new Rectangle();
-                    bodypartEight = new Rectangle();
+                    bodypartEighty = new Rectangle();
                     bodypartEightyOne = new Rectangle();
                     bodypartEightyTwo = new Rectangle();
                     bodypartEightyThree = new Rectangle();
