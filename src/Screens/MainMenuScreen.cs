@@ -32,6 +32,8 @@ namespace GameStateManagement
             foreach (string label in labels)
                 MenuEntries.Add(new MenuEntry(label));
 
+            MenuEntries[0].Selected += (sender, e) => Open(e, new Game1());
+            MenuEntries[1].Selected += (sender, e) => Open(e, new LawnRunner());
             MenuEntries[2].Selected += (sender, e) => Open(e, new Snake());
             MenuEntries[4].Selected += (sender, e) => Open(e, new TNEG());
             MenuEntries[6].Selected += (sender, e) => Open(e, new Finish3());

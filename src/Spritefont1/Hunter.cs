@@ -44,7 +44,7 @@ namespace GameStateManagement
         Texture2D[] texs;
         bool survivalMode = false;
         List<Texture2D> texList = new List<Texture2D>();
-        String[] strings; int[] costs;
+        String[] strings = new String[8]; int[] costs;
         SpriteFont font;
         Texture2D healthbar;
         AudioEngine audioEngine;
@@ -222,7 +222,7 @@ namespace GameStateManagement
                 }
                 if (padState.IsButtonDown(Buttons.DPadDown) && prevPad.IsButtonUp(Buttons.DPadDown))
                 {
-                    if (!survivalMode && !zombies[0].ToString().Equals("Zombie_Hunters.Boss1") && !zombies[0].ToString().Equals("Zombie_Hunters.Boss2") && !zombies[0].ToString().Equals("Zombie_Hunters.Boss3"))
+                    if (!survivalMode && (zombies.Count == 0 || !zombies[0].ToString().Equals("GameStateManagement.Boss1") && !zombies[0].ToString().Equals("GameStateManagement.Boss2") && !zombies[0].ToString().Equals("GameStateManagement.Boss3")))
                     {
                         if (!usedRoundTech && boughtSuper && wa)
                         {
@@ -289,12 +289,12 @@ namespace GameStateManagement
 
                 if (padState.IsButtonDown(Buttons.RightThumbstickLeft) || padState.IsButtonDown(Buttons.RightThumbstickRight) || padState.IsButtonDown(Buttons.RightThumbstickUp) || padState.IsButtonDown(Buttons.RightThumbstickDown))
                 {
-                    if (!temp.Equals("Zombie_Hunters.Aura_Beam")||gun[gunNum].lvl == 2 || !thing)
+                    if (!temp.Equals("GameStateManagement.Aura_Beam")||gun[gunNum].lvl == 2 || !thing)
                         rotation = (float)Math.Atan2(padState.ThumbSticks.Right.X, padState.ThumbSticks.Right.Y);
                 }
                 if (padState.IsButtonDown(Buttons.LeftThumbstickUp) || padState.IsButtonDown(Buttons.LeftThumbstickRight) || padState.IsButtonDown(Buttons.LeftThumbstickLeft) || padState.IsButtonDown(Buttons.LeftThumbstickDown))
                 {
-                    if (!temp.Equals("Zombie_Hunters.Aura_Beam")||gun[gunNum].lvl == 2 || !thing)
+                    if (!temp.Equals("GameStateManagement.Aura_Beam")||gun[gunNum].lvl == 2 || !thing)
                         move((float)Math.Atan2(padState.ThumbSticks.Left.X, padState.ThumbSticks.Left.Y));
                     else
                     {
@@ -334,7 +334,7 @@ namespace GameStateManagement
                         foreach (Turret x in turrets)
                         {
                             Turret c = x;
-                            if (c.GetType().ToString().Equals("Zombie_Hunters.Energy_Turret"))
+                            if (c.GetType().ToString().Equals("GameStateManagement.Energy_Turret"))
                                 check = true;
                         }
                         if (!check && stats[2] >= 25)
@@ -352,7 +352,7 @@ namespace GameStateManagement
                         foreach (Turret x in turrets)
                         {
                             Turret c = x;
-                            if (c.GetType().ToString().Equals("Zombie_Hunters.Aura_Turret"))
+                            if (c.GetType().ToString().Equals("GameStateManagement.Aura_Turret"))
                                 check = true;
                         }
                         if (!check && stats[4] >= 25)
@@ -370,7 +370,7 @@ namespace GameStateManagement
                         foreach (Turret x in turrets)
                         {
                             Turret c = x;
-                            if (c.GetType().ToString().Equals("Zombie_Hunters.Spirit_Cannon"))
+                            if (c.GetType().ToString().Equals("GameStateManagement.Spirit_Cannon"))
                                 check = true;
                         }
                         if (!check && stats[6] >= 25)
@@ -410,7 +410,7 @@ namespace GameStateManagement
                     {
                         if (zombies[i] != null && Vector2.Distance(Center, zombies[i].Center) < 25)
                         {
-                            if (zombies[0].ToString().Equals("Zombie_Hunters.Boss1") || zombies[0].ToString().Equals("Zombie_Hunters.Boss2") || zombies[0].ToString().Equals("Zombie_Hunters.Boss3"))
+                            if (zombies[0].ToString().Equals("GameStateManagement.Boss1") || zombies[0].ToString().Equals("GameStateManagement.Boss2") || zombies[0].ToString().Equals("GameStateManagement.Boss3"))
                             {
                                 if (invic == 0)
                                 {
@@ -477,31 +477,31 @@ namespace GameStateManagement
                             costs[7] = 0;
                             for (int c = 0; c < gun.Count; c++)
                             {
-                                if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Energy_Shot"))
+                                if (gun[c].GetType().ToString().Equals("GameStateManagement.Energy_Shot"))
                                 {
                                     costs[0] = 0;
                                 }
-                                else if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Spirit_Gun"))
+                                else if (gun[c].GetType().ToString().Equals("GameStateManagement.Spirit_Gun"))
                                 {
                                     costs[1] = 0;
                                 }
-                                else if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Aura_Gun"))
+                                else if (gun[c].GetType().ToString().Equals("GameStateManagement.Aura_Gun"))
                                 {
                                     costs[2] = 0;
                                 }
-                                else if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Energy_Blast"))
+                                else if (gun[c].GetType().ToString().Equals("GameStateManagement.Energy_Blast"))
                                 {
                                     costs[3] = 0;
                                 }
-                                else if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Spirit_Bomb"))
+                                else if (gun[c].GetType().ToString().Equals("GameStateManagement.Spirit_Bomb"))
                                 {
                                     costs[4] = 0;
                                 }
-                                else if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Aura_Beam"))
+                                else if (gun[c].GetType().ToString().Equals("GameStateManagement.Aura_Beam"))
                                 {
                                     costs[5] = 0;
                                 }
-                                else if (gun[c].GetType().ToString().Equals("Zombie_Hunters.Ulta_Shot"))
+                                else if (gun[c].GetType().ToString().Equals("GameStateManagement.Ulta_Shot"))
                                 {
                                     costs[6] = 0;
                                 }
@@ -551,7 +551,7 @@ namespace GameStateManagement
                             costs = new int[gun.Count];
                             for (int i = 0; i < gun.Count - 1; i++)
                             {
-                                strings[i] = gun[i + 1].GetType().ToString().Substring(15, gun[i + 1].GetType().ToString().Length - 15);
+                                strings[i] = gun[i + 1].GetType().ToString().Substring(20, gun[i + 1].GetType().ToString().Length - 20);
                                 for (int a = 0; a < strings[i].Length - 1; a++)
                                 {
                                     if (strings[i].Substring(a, 1).Equals("_"))
@@ -608,7 +608,7 @@ namespace GameStateManagement
                             costs = new int[gun.Count];
                             for (int i = 0; i < gun.Count - 1; i++)
                             {
-                                strings[i] = gun[i + 1].GetType().ToString().Substring(15, gun[i + 1].GetType().ToString().Length - 15);
+                                strings[i] = gun[i + 1].GetType().ToString().Substring(20, gun[i + 1].GetType().ToString().Length - 20);
                                 for (int a = 0; a < strings[i].Length - 1; a++)
                                 {
                                     if (strings[i].Substring(a, 1).Equals("_"))
@@ -716,7 +716,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Energy_Shot"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Energy_Shot"))
                                     {
                                         haz = true;
                                     }
@@ -738,7 +738,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Spirit_Gun"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Spirit_Gun"))
                                     {
                                         haz = true;
                                     }
@@ -760,7 +760,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Aura_Gun"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Aura_Gun"))
                                     {
                                         haz = true;
                                     }
@@ -782,7 +782,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Energy_Blast"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Energy_Blast"))
                                     {
                                         haz = true;
                                     }
@@ -804,7 +804,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Spirit_Bomb"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Spirit_Bomb"))
                                     {
                                         haz = true;
                                     }
@@ -826,7 +826,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Aura_Beam"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Aura_Beam"))
                                     {
                                         haz = true;
                                     }
@@ -848,7 +848,7 @@ namespace GameStateManagement
                                 bool haz = false;
                                 for (int i = 0; i < gun.Count; i++)
                                 {
-                                    if (gun[i].GetType().ToString().Equals("Zombie_Hunters.Ulta_Shot"))
+                                    if (gun[i].GetType().ToString().Equals("GameStateManagement.Ulta_Shot"))
                                     {
                                         haz = true;
                                     }
@@ -1100,7 +1100,7 @@ namespace GameStateManagement
                             costs = new int[gun.Count];
                             for (int i = 0; i < gun.Count - 1; i++)
                             {
-                                strings[i] = gun[i + 1].GetType().ToString().Substring(15, gun[i + 1].GetType().ToString().Length - 15);
+                                strings[i] = gun[i + 1].GetType().ToString().Substring(20, gun[i + 1].GetType().ToString().Length - 20);
                                 for (int a = 0; a < strings[i].Length - 1; a++)
                                 {
                                     if (strings[i].Substring(a, 1).Equals("_"))

@@ -14,48 +14,8 @@ namespace GameStateManagement
 
     #endregion
 
-    public class Game1 : GameScreen
+    public partial class Game1 : GameScreen
     {
-        ContentManager Content;
-        SoundBank soundBank;
-        Song music;
-        Texture2D titleTex;
-        Texture2D[] allTextures;
-        static Vector2 mapPosition;
-
-        bool story;
-        bool end;
-        bool trial;
-        int spawnNum;
-        bool gamePaused;
-        List<Hunter> tempPlay;
-        float time;
-
-        GamePadState previouspad1;
-        GamePadState previouspad2;
-        GamePadState previouspad3;
-        GamePadState previouspad4;
-
-        bool titleScreen;
-        bool showScore;
-        bool playerScreen;
-        bool survivalMode;
-
-        bool[] playersReady;
-        bool[] choseHunter;
-        string[] playerType;
-        Texture2D[] playerTypeTex;
-
-        List<Hunter> players;
-        List<int> deadNum;
-        List<Hunter> prevHunters;
-
-        List<Zombie> zombies;
-        int numSpawned;
-        bool waveGoing;
-        int waveNum;
-        int startPerRound;
-        List<Money> pickUps;
 
         public void ControllersPause()
         {

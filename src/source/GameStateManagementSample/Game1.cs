@@ -223,7 +223,7 @@ namespace GameStateManagement
                                             Texture2D[] perfectionist = { Content.Load<Texture2D>("shot"), Content.Load<Texture2D>("legs"), Content.Load<Texture2D>("legs2"),
                                          Content.Load<Texture2D>("blank"), Content.Load<Texture2D>("SwordPersonPerfectionist"), Content.Load<Texture2D>("SwordPerson2Perfectionist"), 
                                          Content.Load<Texture2D>("e2"), Content.Load<Texture2D>("shot2"), Content.Load<Texture2D>("e1"), 
-                                        Content.Load<Texture2D>("shot3"), Content.Load<Texture2D>("SwordPerson3Perfectionis"), Content.Load<Texture2D>("Fire"),
+                                        Content.Load<Texture2D>("shot3"), Content.Load<Texture2D>("SwordPerson3Perfectionist"), Content.Load<Texture2D>("Fire"),
                                          Content.Load<Texture2D>("SwordPerson4Perfectionist"), Content.Load<Texture2D>("e4"), Content.Load<Texture2D>("Zombie"),
                                  Content.Load<Texture2D>("shot4"), Content.Load<Texture2D>("shop"), Content.Load<Texture2D>("hpBar"),
                                              Content.Load<Texture2D>("energyturret"), Content.Load<Texture2D>("auraturret"),
