@@ -35,6 +35,7 @@ namespace GameStateManagement
             MenuEntries[0].Selected += (sender, e) => Open(e, new Game1());
             MenuEntries[1].Selected += (sender, e) => Open(e, new LawnRunner());
             MenuEntries[2].Selected += (sender, e) => Open(e, new Snake());
+            MenuEntries[3].Selected += (sender, e) => Open(e, new OrbTowers());
             MenuEntries[4].Selected += (sender, e) => Open(e, new TNEG());
             MenuEntries[6].Selected += (sender, e) => Open(e, new Finish3());
             MenuEntries[7].Selected += (sender, e) => Open(e, new Drums());
