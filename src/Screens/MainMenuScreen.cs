@@ -37,6 +37,7 @@ namespace GameStateManagement
             MenuEntries[2].Selected += (sender, e) => Open(e, new Snake());
             MenuEntries[3].Selected += (sender, e) => Open(e, new OrbTowers());
             MenuEntries[4].Selected += (sender, e) => Open(e, new TNEG());
+            MenuEntries[5].Selected += (sender, e) => Open(e, new GravityRunner());
             MenuEntries[6].Selected += (sender, e) => Open(e, new Finish3());
             MenuEntries[7].Selected += (sender, e) => Open(e, new Drums());
             MenuEntries[8].Selected += (sender, e) => Open(e, new Draw360());

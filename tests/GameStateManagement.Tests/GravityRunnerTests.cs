@@ -1,0 +1,68 @@
+using System;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace GameStateManagement.Tests
+{
+    /// <summary>
+    /// Gravity Runner (entry 5), with the trial off.
+    /// </summary>
+    public class GravityRunnerTests
+    {
+        static void StepUntil(GameHarness h, Func<bool> done, double seconds)
+        {
+            for (int i = 0; i < seconds * 60 && !done(); i++)
+                h.Step();
+            Assert.True(done(), "timed out");
+        }
+
+        static runner Runner(GravityRunner game) { return GameHarness.Get<runner>(game, "player"); }
+        static Level1 Level(GravityRunner game) { return GameHarness.Get<Level1>(game, "currentLevel"); }
+
+        [Fact]
+        public void GravityRunnerFlipsDiesOnABlockAndEndsALevelOnItsTimer()
+        {
+            using (GameHarness h = new GameHarness(trial: false))
+            {
+                h.OpenEntry(5);
+                GravityRunner game = h.WaitFor<GravityRunner>();
+                h.Press(Buttons.A);                       // Play: level 1, 5 lives
+                Assert.False(GameHarness.Get<bool>(game, "title"));
+                Assert.Equal(1, GameHarness.Get<int>(game, "level"));
+                Assert.Equal(5, GameHarness.Get<int>(game, "lives"));
+                Assert.IsType<Level1>(Level(game));
+
+                StepUntil(h, () => Runner(game).Y == 600, 1);    // on the floor
+                h.Press(Buttons.A);
+                StepUntil(h, () => Runner(game).Y == 150, 1);    // flipped to the ceiling
+                h.Press(Buttons.A);
+                StepUntil(h, () => Runner(game).Y == 600, 1);
+
+                // The floor blocks of level 1 run into a runner that stays on the floor.
+                StepUntil(h, () => Runner(game).Dead, 30);
+                h.Step();
+                Assert.True(GameHarness.Get<bool>(game, "playerDead"));
+                h.Press(Buttons.Start);                   // retry, one life less
+                Assert.False(Runner(game).Dead);
+                Assert.Equal(4, GameHarness.Get<int>(game, "lives"));
+
+                h.Press(Buttons.A);                       // on the ceiling, above level 1's blocks
+                StepUntil(h, () => Level(game).LevelOver, 30);
+                Assert.False(Runner(game).Dead);
+                Assert.Contains("complete", GameHarness.Cues(game));
+                h.Step(2);
+                h.Press(Buttons.Start);                   // the next level
+                Assert.Equal(2, GameHarness.Get<int>(game, "level"));
+                Assert.IsType<Level2>(Level(game));
+
+                h.Press(Buttons.Start);                   // pause, and Back to the title
+                Assert.True(GameHarness.Get<bool>(game, "isPaused"));
+                h.Press(Buttons.Back);
+                Assert.True(GameHarness.Get<bool>(game, "title"));
+                h.Press(Buttons.DPadDown);                // Exit
+                h.Press(Buttons.A);
+                h.WaitFor<MainMenuScreen>();
+            }
+        }
+    }
+}
