@@ -10,6 +10,7 @@ namespace GameStateManagement
         protected Vector2 center;
         protected Vector2 origin;
         protected float rotation;
+        protected string color = "";
 
         public Vector2 Center
         {
@@ -25,6 +26,15 @@ namespace GameStateManagement
             velocity = Vector2.Zero;
             center = new Vector2(position.X + texture.Width / 2, position.Y + texture.Height / 2);
              origin = new Vector2((float)(texture.Width / 2), (float)(texture.Height / 2));
+        }
+
+        /// <summary>
+        /// A block of a colour (Gravity Runner's coloured levels): the colour's name is kept.
+        /// </summary>
+        public Sprite2(Texture2D tex, Vector2 pos, string color)
+            : this(tex, pos)
+        {
+            this.color = color;
         }
 
         public Vector2 Position

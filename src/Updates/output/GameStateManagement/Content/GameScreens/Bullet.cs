@@ -13,21 +13,29 @@ namespace GameStateManagement
         /// <summary>
         /// How much damage this bullet does
         /// </summary>
-        private int damage;
+        protected int damage;
         /// <summary>
         /// For how long this bullet has been on the screen
         /// </summary>
-        private int age;
+        protected int age;
         /// <summary>
         /// The speed of the bullet
         /// </summary>
-        private int speed;
+        protected int speed;
+        /// <summary>
+        /// How many hits the bullet takes
+        /// </summary>
+        protected int hp;
         #endregion
         #region Properties
         /// <summary>
         /// Read-only access to damage
         /// </summary>
         public int Damage { get { return damage; } }
+        /// <summary>
+        /// Read-only access to speed
+        /// </summary>
+        public int Speed { get { return speed; } }
         #endregion
         /// <summary>
         /// If the age is larger than 100, it's dead, IE it needs to be removed
@@ -68,6 +76,16 @@ namespace GameStateManagement
             this.speed = speed;
             this.velocity = velocity * (float)speed; //Multiplying our original velocity by the speed increases the velocity's magnitude, but doesn't change its rotation
         }
+        /// <summary>
+        /// A bullet that takes hp hits, whose direction is set later
+        /// </summary>
+        public Bullet(Texture2D texture, Vector2 position, int speed, int damage, int hp)
+            : base(texture, position)
+        {
+            this.damage = damage;
+            this.speed = speed;
+            this.hp = hp;
+        }
         #endregion
         /// <summary>
         /// Sets age to above the limit so that it will be removed
@@ -81,7 +99,7 @@ namespace GameStateManagement
         /// Sets the rotation equal to a specific value
         /// </summary>
         /// <param name="value">Value</param>
-        public void SetRotation(float value)
+        public virtual void SetRotation(float value)
         {
             rotation = value;
             velocity = Vector2.Transform(new Vector2(0, -speed), Matrix.CreateRotationZ(rotation));
