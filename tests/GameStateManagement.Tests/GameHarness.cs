@@ -144,6 +144,19 @@ namespace GameStateManagement.Tests
             }
         }
 
+        /// <summary>
+        /// Steps until the condition holds (doing each before every step), or fails.
+        /// </summary>
+        public void StepUntil(Func<bool> done, double seconds, Action each = null)
+        {
+            for (int i = 0; i < seconds * 60 && !done(); i++)
+            {
+                if (each != null) each();
+                Step();
+            }
+            Assert.True(done(), "timed out");
+        }
+
         public void Seconds(double seconds)
         {
             Step((int)Math.Ceiling(seconds * 60));

@@ -9,13 +9,6 @@ namespace GameStateManagement.Tests
     /// </summary>
     public class GravityRunnerTests
     {
-        static void StepUntil(GameHarness h, Func<bool> done, double seconds)
-        {
-            for (int i = 0; i < seconds * 60 && !done(); i++)
-                h.Step();
-            Assert.True(done(), "timed out");
-        }
-
         static runner Runner(GravityRunner game) { return GameHarness.Get<runner>(game, "player"); }
         static Level1 Level(GravityRunner game) { return GameHarness.Get<Level1>(game, "currentLevel"); }
 
@@ -32,14 +25,14 @@ namespace GameStateManagement.Tests
                 Assert.Equal(5, GameHarness.Get<int>(game, "lives"));
                 Assert.IsType<Level1>(Level(game));
 
-                StepUntil(h, () => Runner(game).Y == 600, 1);    // on the floor
+                h.StepUntil(() => Runner(game).Y == 600, 1);    // on the floor
                 h.Press(Buttons.A);
-                StepUntil(h, () => Runner(game).Y == 150, 1);    // flipped to the ceiling
+                h.StepUntil(() => Runner(game).Y == 150, 1);    // flipped to the ceiling
                 h.Press(Buttons.A);
-                StepUntil(h, () => Runner(game).Y == 600, 1);
+                h.StepUntil(() => Runner(game).Y == 600, 1);
 
                 // The floor blocks of level 1 run into a runner that stays on the floor.
-                StepUntil(h, () => Runner(game).Dead, 30);
+                h.StepUntil(() => Runner(game).Dead, 30);
                 h.Step();
                 Assert.True(GameHarness.Get<bool>(game, "playerDead"));
                 h.Press(Buttons.Start);                   // retry, one life less
@@ -47,7 +40,7 @@ namespace GameStateManagement.Tests
                 Assert.Equal(4, GameHarness.Get<int>(game, "lives"));
 
                 h.Press(Buttons.A);                       // on the ceiling, above level 1's blocks
-                StepUntil(h, () => Level(game).LevelOver, 30);
+                h.StepUntil(() => Level(game).LevelOver, 30);
                 Assert.False(Runner(game).Dead);
                 Assert.Contains("complete", GameHarness.Cues(game));
                 h.Step(2);

@@ -11,13 +11,6 @@ namespace GameStateManagement.Tests
     /// </summary>
     public class OrbTowersTests
     {
-        static void StepUntil(GameHarness h, Func<bool> done, double seconds)
-        {
-            for (int i = 0; i < seconds * 60 && !done(); i++)
-                h.Step();
-            Assert.True(done(), "timed out");
-        }
-
         static OrbTowers Open(GameHarness h)
         {
             h.OpenEntry(3);
@@ -73,11 +66,11 @@ namespace GameStateManagement.Tests
 
                 h.Press(Buttons.X);                       // wave 1
                 Assert.Equal(1, Waves(game).Round);
-                StepUntil(h, () => Waves(game).Enemies.Count > 0, 3);
+                h.StepUntil(() => Waves(game).Enemies.Count > 0, 3);
                 Enemy enemy = Waves(game).Enemies[0];
                 Vector2 start = enemy.Position;
                 int bounty = enemy.BountyGiven;
-                StepUntil(h, () => enemy.IsDead, 30);
+                h.StepUntil(() => enemy.IsDead, 30);
                 Assert.True(enemy.Position.X > start.X);  // it walked the path
                 Assert.True(enemy.CurrentHealth <= 0);    // and the hero killed it
                 Assert.Equal(150 - 75 - 60 + bounty, player.Money);
@@ -102,10 +95,10 @@ namespace GameStateManagement.Tests
                 OrbTowers game = Open(h);
                 Player player = Player(game);
                 h.Press(Buttons.X);
-                StepUntil(h, () => Waves(game).Enemies.Count > 0, 3);
+                h.StepUntil(() => Waves(game).Enemies.Count > 0, 3);
                 Enemy enemy = Waves(game).Enemies[0];
                 int bounty = enemy.BountyGiven;
-                StepUntil(h, () => enemy.IsDead, 60);
+                h.StepUntil(() => enemy.IsDead, 60);
                 Assert.True(enemy.CurrentHealth > 0);
                 Assert.Equal(150 - bounty, player.Money);
 

@@ -13,20 +13,13 @@ namespace GameStateManagement.Tests
     {
         static Rectangle Head(Snake snake) { return GameHarness.Get<Rectangle>(snake, "Head"); }
 
-        static void StepUntil(GameHarness h, Func<bool> done, double seconds)
-        {
-            for (int i = 0; i < seconds * 60 && !done(); i++)
-                h.Step();
-            Assert.True(done(), "timed out");
-        }
-
         static Snake StartSnake(GameHarness h)
         {
             h.OpenEntry(2);
             Snake snake = h.WaitFor<Snake>();
             h.Press(Buttons.A);                          // Normal
             Assert.False(GameHarness.Get<bool>(snake, "TitleScreen"));
-            StepUntil(h, () => Head(snake).Y == 350, 1); // one step up
+            h.StepUntil(() => Head(snake).Y == 350, 1); // one step up
             return snake;
         }
 
@@ -37,13 +30,13 @@ namespace GameStateManagement.Tests
             {
                 Snake snake = StartSnake(h);
                 h.Pad.Set(Buttons.DPadLeft, true);        // onto the food at (350, 350)
-                StepUntil(h, () => GameHarness.Get<int>(snake, "Score") == 10, 1);
+                h.StepUntil(() => GameHarness.Get<int>(snake, "Score") == 10, 1);
                 h.Pad.Set(Buttons.DPadLeft, false);
                 Assert.Contains("eat", GameHarness.Cues(snake));
                 Assert.NotEqual(new Rectangle(350, 350, 25, 25), GameHarness.Get<Rectangle>(snake, "food"));
 
                 h.Press(Buttons.DPadUp);
-                StepUntil(h, () => GameHarness.Get<Rectangle>(snake, "bodypartOne").Width == 25, 1);
+                h.StepUntil(() => GameHarness.Get<Rectangle>(snake, "bodypartOne").Width == 25, 1);
                 Rectangle head = Head(snake);
                 h.Seconds(0.13);                          // the body part follows the head
                 Assert.Equal(new Rectangle(head.X, head.Y, 25, 25), GameHarness.Get<Rectangle>(snake, "bodypartOne"));
@@ -51,7 +44,7 @@ namespace GameStateManagement.Tests
                 h.Press(Buttons.DPadDown);                // no reversing
                 Assert.Equal("up", GameHarness.Get<string>(snake, "direction"));
 
-                StepUntil(h, () => GameHarness.Get<bool>(snake, "GameOver"), 3);
+                h.StepUntil(() => GameHarness.Get<bool>(snake, "GameOver"), 3);
                 Assert.Contains("crash", GameHarness.Cues(snake));
 
                 h.Press(Buttons.Back);                    // title, then Exit (Hard is skipped in the trial)
@@ -72,7 +65,7 @@ namespace GameStateManagement.Tests
                 Snake snake = StartSnake(h);
                 GameHarness.Set(snake, "Score", 60);
                 GameHarness.Set(snake, "food", new Rectangle(375, 300, 25, 25));
-                StepUntil(h, () => GameHarness.Get<int>(snake, "Score") == 70, 1);
+                h.StepUntil(() => GameHarness.Get<int>(snake, "Score") == 70, 1);
                 h.Step();
                 Assert.True(GameHarness.Get<bool>(snake, "trialscreen"));
                 Rectangle head = Head(snake);
@@ -104,7 +97,7 @@ namespace GameStateManagement.Tests
                 Assert.True(GameHarness.Get<float>(tneg, "circleX") > x);
                 Assert.True(GameHarness.Get<float>(tneg, "Score") > 0);
 
-                StepUntil(h, () => GameHarness.Get<bool>(tneg, "Gameover"), 120);
+                h.StepUntil(() => GameHarness.Get<bool>(tneg, "Gameover"), 120);
                 h.Press(Buttons.B);
                 Assert.True(GameHarness.Get<bool>(tneg, "titleScreen"));
                 h.Press(Buttons.DPadUp);                  // Exit
@@ -125,7 +118,7 @@ namespace GameStateManagement.Tests
                 h.Press(Buttons.A);                       // go
 
                 h.Pad.Stick(true, -1, 0);                 // left, onto the goal
-                StepUntil(h, () => GameHarness.Get<int>(finish, "lvl") == 2, 5);
+                h.StepUntil(() => GameHarness.Get<int>(finish, "lvl") == 2, 5);
                 h.Pad.Stick(true, 0, 0);
                 Assert.Contains("COIN", GameHarness.Cues(finish));
                 Assert.True(GameHarness.Get<bool>(finish, "beginmenu"));
@@ -133,7 +126,7 @@ namespace GameStateManagement.Tests
                 h.Press(Buttons.A);                       // level 2 starts where level 1 ended
                 Vector2 start = GameHarness.Get<Vector2>(finish, "levelpositionA");
                 h.Pad.Stick(true, 0, 1);                  // up, into the wall
-                StepUntil(h, () => GameHarness.Cues(finish).Contains("boing_"), 5);
+                h.StepUntil(() => GameHarness.Cues(finish).Contains("boing_"), 5);
                 h.Pad.Stick(true, 0, 0);
                 h.Step();
                 Assert.True(Vector2.Distance(start, GameHarness.Get<GameObject>(finish, "ballA").Position) <= 2);

@@ -12,16 +12,6 @@ namespace GameStateManagement.Tests
     /// </summary>
     public class ZombieLawnTests
     {
-        static void StepUntil(GameHarness h, Func<bool> done, double seconds, Action each = null)
-        {
-            for (int i = 0; i < seconds * 60 && !done(); i++)
-            {
-                if (each != null) each();
-                h.Step();
-            }
-            Assert.True(done(), "timed out");
-        }
-
         static List<Hunter> Players(Game1 game) { return GameHarness.Get<List<Hunter>>(game, "players"); }
         static List<Zombie> Zombies(Game1 game) { return GameHarness.Get<List<Zombie>>(game, "zombies"); }
 
@@ -71,12 +61,12 @@ namespace GameStateManagement.Tests
 
                 Hunter hunter = Players(game)[0];
                 int exp = hunter.getStats[8];
-                StepUntil(h, () => Zombies(game).Count > 0, 10);
+                h.StepUntil(() => Zombies(game).Count > 0, 10);
                 int zombies = Zombies(game).Count;
-                StepUntil(h, () => Zombies(game).Count < zombies, 30, () => Fight(h, game));
+                h.StepUntil(() => Zombies(game).Count < zombies, 30, () => Fight(h, game));
                 Assert.Equal(exp + 15, hunter.getStats[8]);  // a kill pays 15 Exp
 
-                StepUntil(h, () => !GameHarness.Get<bool>(game, "waveGoing"), 60, () => Fight(h, game));
+                h.StepUntil(() => !GameHarness.Get<bool>(game, "waveGoing"), 60, () => Fight(h, game));
                 h.Pad.Trigger(false, false);
                 Assert.Equal(2, GameHarness.Get<int>(game, "waveNum"));
                 exp = hunter.getStats[8];
@@ -95,7 +85,7 @@ namespace GameStateManagement.Tests
                 GameHarness.Set(game, "waveNum", 5);
                 GameHarness.Set(game, "numSpawned", 0);
                 h.Press(Buttons.Back);                    // next wave
-                StepUntil(h, () => GameHarness.Get<bool>(game, "trial"), 2);
+                h.StepUntil(() => GameHarness.Get<bool>(game, "trial"), 2);
                 Assert.Equal(6, GameHarness.Get<int>(game, "waveNum"));
 
                 h.Pad.Trigger(true, true);                // LT: back to the hub
@@ -160,7 +150,7 @@ namespace GameStateManagement.Tests
                     h.Pad.Set(turn, false);
                     h.Step(15);
                 }
-                StepUntil(h, () => GameHarness.Get<bool>(game, "roundOver"), 20);   // back over its bombs, into the wall
+                h.StepUntil(() => GameHarness.Get<bool>(game, "roundOver"), 20);   // back over its bombs, into the wall
                 int bombs = GameHarness.Get<List<Bomb>>(game, "bombs").Count;
                 int dirt = GameHarness.Get<List<Rectangle>>(game, "deadSpots").Count;
                 Assert.True(dirt > 0);
@@ -178,10 +168,10 @@ namespace GameStateManagement.Tests
                 LawnRunner game = OpenLawnRunner(h, classic: false);
                 BombRunner enemy = Runners(game)[1];
                 Assert.IsType<LawnEnemy>(enemy);
-                StepUntil(h, () => GameHarness.Get<List<Bomb>>(game, "bombs").Count >= 3, 3);
-                StepUntil(h, () => GameHarness.Get<int>(game, "steps") == 0, 1);
+                h.StepUntil(() => GameHarness.Get<List<Bomb>>(game, "bombs").Count >= 3, 3);
+                h.StepUntil(() => GameHarness.Get<int>(game, "steps") == 0, 1);
                 enemy.Position = GameHarness.Get<List<Bomb>>(game, "bombs")[0].Position;   // onto a bomb
-                StepUntil(h, () => GameHarness.Get<bool>(game, "winRound"), 1);
+                h.StepUntil(() => GameHarness.Get<bool>(game, "winRound"), 1);
                 Assert.Single(Runners(game));
                 h.Press(Buttons.A);                       // level 2
                 Assert.Equal(2, GameHarness.Get<int>(game, "lvl"));
