@@ -9,6 +9,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -272,6 +273,11 @@ namespace GameStateManagement.Tests
         {
             foreach (VirtualPad pad in Pads)
                 pad.Dispose();
+            // The song streamer's thread restarts a finished song by itself; stop the song and let
+            // that thread pass before the game shuts the streamer down, or it finds no streamer.
+            MediaPlayer.IsRepeating = false;
+            MediaPlayer.Stop();
+            System.Threading.Thread.Sleep(300);
             Game.Dispose();
             Guide.SimulateTrialMode = true;
         }
