@@ -20,7 +20,7 @@ namespace GameStateManagement
         /// Constructor.
         /// </summary>
         public LevelFailedScreen()
-            : base("  Level Failed\nReloading Level")
+            : base("  Level Failed\nReloading Level", false)
         {
             // Create our menu entries.
             active = true;

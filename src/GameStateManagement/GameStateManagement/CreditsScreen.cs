@@ -13,7 +13,7 @@ namespace GameStateManagement
         SpriteFont Font;
         private Texture2D largeWindowPane;
 
-        public CreditsScreen() : base("Credits")
+        public CreditsScreen() : base("Credits", false)
         {
             MenuEntry CreditsMenuEntry = new MenuEntry("");
         }

@@ -32,7 +32,7 @@ namespace GameStateManagement
         int selection;
 
         public HelpScreen()
-            : base("Help")
+            : base("Help", false)
         {
             
             HelpControllerMenuEntry = new MenuEntry(string.Empty);

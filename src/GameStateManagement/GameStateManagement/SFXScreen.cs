@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Audio;
 
 namespace GameStateManagement
@@ -19,7 +18,7 @@ namespace GameStateManagement
         double timer;
         bool active;
 
-        public SFXScreen() : base("")
+        public SFXScreen() : base("", false)
         {
             soundVolume = 1.0f;
 
