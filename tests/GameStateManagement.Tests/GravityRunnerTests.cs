@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -55,6 +56,32 @@ namespace GameStateManagement.Tests
                 h.Press(Buttons.DPadDown);                // Exit
                 h.Press(Buttons.A);
                 h.WaitFor<MainMenuScreen>();
+            }
+        }
+
+        [Fact]
+        public void GravityRunnerCrossesLevelSevensPyramidGap()
+        {
+            using (GameHarness h = new GameHarness(trial: false))
+            {
+                h.OpenEntry(5);
+                GravityRunner game = h.WaitFor<GravityRunner>();
+                h.Press(Buttons.A);                       // Play, then on to level 7
+                GameHarness.Set(game, "level", 7);
+                GameHarness.Set(game, "currentLevel", GameHarness.Get<Level1[]>(game, "allLevels")[6]);
+                h.Step();                                 // it lays its blocks
+
+                // Its pyramid gap (x 4100-4350): 50-px lanes, at y 400 in the column at 4200 and
+                // at y 350 in the one at 4300. Scroll the column at 4100 to the runner, and stand on it.
+                foreach (Sprite2 block in Level(game).blocks)
+                    block.X -= 3900;
+                Sprite2 column = Level(game).blocks.First(b => b.X == 300);
+                Runner(game).Y = 350;
+                // A, from the moment the column at 4200 is passed: up into the next lane.
+                h.StepUntil(() => column.X < 0 || Runner(game).Dead, 3, () => h.Pad.Set(Buttons.A, column.X <= 150));
+                h.Pad.Set(Buttons.A, false);
+                Assert.False(Runner(game).Dead);
+                h.StepUntil(() => Runner(game).Y == 150, 1);    // through, up to the ceiling
             }
         }
     }

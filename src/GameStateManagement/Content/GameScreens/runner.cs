@@ -14,6 +14,7 @@ namespace GameStateManagement
     class runner
     {
         const int Size = 50;
+        const int Width = 30;     // narrow enough to cross a block's column while falling 50 px (levels 7 and 8)
         const float FallSpeed = 10;
 
         Texture2D texture;
@@ -53,7 +54,7 @@ namespace GameStateManagement
                 return;
             float step = gravityUp ? -FallSpeed : FallSpeed;
             position.Y += step;
-            Rectangle bounds = new Rectangle((int)position.X, (int)position.Y, Size, Size);
+            Rectangle bounds = new Rectangle((int)position.X, (int)position.Y, Width, Size);
             foreach (Sprite2 block in level.blocks)
             {
                 Rectangle b = new Rectangle((int)block.X, (int)block.Y, Level1.BlockSize, Level1.BlockSize);
@@ -75,7 +76,7 @@ namespace GameStateManagement
 
         public void draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, new Rectangle((int)position.X, (int)position.Y, Size, Size),
+            spriteBatch.Draw(texture, new Rectangle((int)position.X, (int)position.Y, Width, Size),
                              null, Color.White, 0, Vector2.Zero, gravityUp ? SpriteEffects.FlipVertically : SpriteEffects.None, 0);
         }
     }
