@@ -106,6 +106,12 @@ namespace GameStateManagement
                 soundBank.PlayCue("crash");
             }
 
+            if (Head.Intersects(bodypartFifteen))
+            {
+                GameOver = true;
+                soundBank.PlayCue("crash");
+            }
+
             if (Head.Intersects(bodypartSixteen))
             {
                 GameOver = true;

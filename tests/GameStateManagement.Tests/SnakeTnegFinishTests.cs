@@ -34,12 +34,19 @@ namespace GameStateManagement.Tests
                 h.Pad.Set(Buttons.DPadLeft, false);
                 Assert.Contains("eat", GameHarness.Cues(snake));
                 Assert.NotEqual(new Rectangle(350, 350, 25, 25), GameHarness.Get<Rectangle>(snake, "food"));
+                Assert.Equal(new Rectangle(375, 350, 25, 25), GameHarness.Get<Rectangle>(snake, "bodypartOne")); // the cell the head left
 
                 h.Press(Buttons.DPadUp);
                 h.StepUntil(() => GameHarness.Get<Rectangle>(snake, "bodypartOne").Width == 25, 1);
                 Rectangle head = Head(snake);
                 h.Seconds(0.13);                          // the body part follows the head
                 Assert.Equal(new Rectangle(head.X, head.Y, 25, 25), GameHarness.Get<Rectangle>(snake, "bodypartOne"));
+
+                head = Head(snake);                       // a second part shows where the body ends
+                GameHarness.Set(snake, "food", new Rectangle(head.X, head.Y - 25, 25, 25));
+                h.StepUntil(() => GameHarness.Get<int>(snake, "Score") == 20, 1);
+                Rectangle tail = GameHarness.Get<Rectangle>(snake, "bodypartOne");
+                Assert.Equal(new Rectangle(tail.X, tail.Y, 25, 25), GameHarness.Get<Rectangle>(snake, "bodypartTwo"));
 
                 h.Press(Buttons.DPadDown);                // no reversing
                 Assert.Equal("up", GameHarness.Get<string>(snake, "direction"));
@@ -71,6 +78,19 @@ namespace GameStateManagement.Tests
                 Rectangle head = Head(snake);
                 h.Seconds(0.5);
                 Assert.Equal(head, Head(snake));          // the game stands still
+            }
+        }
+
+        [Fact]
+        public void SnakeDiesOnItsFifteenthPart()
+        {
+            using (GameHarness h = new GameHarness(trial: false))
+            {
+                Snake snake = StartSnake(h);
+                GameHarness.Set(snake, "Score", 160);
+                GameHarness.Set(snake, "bodypartFifteen", Head(snake));
+                h.Step();
+                Assert.True(GameHarness.Get<bool>(snake, "GameOver"));
             }
         }
 
