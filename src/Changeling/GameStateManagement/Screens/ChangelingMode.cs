@@ -133,8 +133,16 @@ namespace GameStateManagement
                 {
                     if (OptionsMenuScreen.antiBS == false)
                     {
-                        Lives--;
-                        ScreenManager.hit.Play();
+                        player.NearDeath = false;
+                        if (Lives == 1)
+                        {
+                            GameOver();
+                        }
+                        else
+                        {
+                            Lives--;
+                            ScreenManager.hit.Play();
+                        }
                     }
                     else
                     {
