@@ -298,7 +298,7 @@ namespace GameStateManagement
         {
             if (ChangeTimer > (5000 - (Score / 50)))
             {
-                switch (rand.Next(1, 4))
+                switch (rand.Next(1, 5))
                 {
                     case 1:
                         player.ColorState = Color.Green;

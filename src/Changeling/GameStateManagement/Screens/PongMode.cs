@@ -120,7 +120,7 @@ namespace GameStateManagement
                 if (pongball.Position.X + pongball.Sprite.Width - 10 > enemypaddle.Position.X + 12 && pongball.Position.Y > enemypaddle.Position.Y && pongball.Position.Y < enemypaddle.Position.Y + enemypaddle.Sprite.Height - 12)
                 {
                     pongball.Velocity.X = pongball.Velocity.X * -1;
-                    switch (rand.Next(1, 4))
+                    switch (rand.Next(1, 5))
                     {
                         case 1:
                             pongball.ColorState = Color.Green;
