@@ -93,7 +93,7 @@ namespace GameStateManagement
 
                 if (!help)
                 {
-                    if (!control.Equals("RED"))
+                    if (control.Equals(""))
                     {
                         control = "GREEN";
                         soundBank.PlayCue("select");
@@ -107,7 +107,7 @@ namespace GameStateManagement
 
                 if (!help)
                 {
-                    if (!control.Equals("GREEN"))
+                    if (control.Equals(""))
                     {
                         control = "RED";
                         soundBank.PlayCue("wrong");
