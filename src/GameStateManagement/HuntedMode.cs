@@ -121,8 +121,16 @@ namespace GameStateManagement
                 {
                     if (!OptionsMenuScreen.antiBS)
                     {
-                        Lives--;
-                        ScreenManager.hit.Play();
+                        player.NearDeath = false;
+                        if (Lives == 1)
+                        {
+                            GameOver();
+                        }
+                        else
+                        {
+                            Lives--;
+                            ScreenManager.hit.Play();
+                        }
                     }
                     else
                     {
