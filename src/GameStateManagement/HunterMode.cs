@@ -121,6 +121,7 @@ namespace GameStateManagement
                 {
                     if (!OptionsMenuScreen.antiBS)
                     {
+                        player.NearDeath = false;
                         Countdown -= 1000;
                         ScreenManager.hit.Play();
                     }
