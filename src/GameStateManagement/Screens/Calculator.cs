@@ -197,6 +197,8 @@ namespace GameStateManagement
                 else if (currentgamestate.IsButtonDown(Buttons.A) && previousgamestate.IsButtonUp(Buttons.A))
                 {
                    
+                    if(CALCseclectIconRect.X == 483)
+                        EvaluatePendingOperation();
                     if(CALCseclectIconRect.X == 483 && CALCseclectIconRect.Y == 330)
                     {
                         soundBank.PlayCue("select"); 
@@ -419,6 +421,19 @@ namespace GameStateManagement
             previousgamestate2 = gamestate2;
             previousgamestate3 = gamestate3;
             previousgamestate4 = gamestate4; 
+        }
+
+        private void EvaluatePendingOperation()
+        {
+            if (operation == "" || awaitingOperand || monthName == "" || monthName == "NaN." || monthName == "Infinity." || monthName == "." || monthName == null)
+                return;
+            secondOperand = float.Parse(monthName, System.Globalization.CultureInfo.InvariantCulture);
+            if (operation == "+") firstOperand += secondOperand;
+            else if (operation == "-") firstOperand -= secondOperand;
+            else if (operation == "x") firstOperand *= secondOperand;
+            else if (operation == "/") firstOperand /= secondOperand;
+            secondOperand = 0;
+            monthName = firstOperand.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
 
