@@ -77,6 +77,8 @@ namespace GameStateManagement
 
         public override void list(List<Zombie> zombies, List<Money> moneys)
         {
+            List<HunterBullet> spawnedBullets = new List<HunterBullet>();
+            List<float> spawnedRotations = new List<float>();
             for (int j = 0; j < bulletList.Count; j++)
             {
                 for (int i = 0; i < zombies.Count; i++)
@@ -96,17 +98,17 @@ namespace GameStateManagement
                             zombies[i].CurrentHealth -= 3;
                             soundBank.PlayCue("hit");
                         }
-                        bulletList.Add(new HunterBullet(alltexs[26], Vector2.Subtract(temploc, new Vector2(7, 7)), temp + 1f, 14, 1));
-                        rotationList.Add(temp + 1f);
-                        bulletList.Add(new HunterBullet(alltexs[26], Vector2.Subtract(temploc, new Vector2(7, 7)), temp - 1f, 14, 1));
-                        rotationList.Add(temp - 1);
+                        spawnedBullets.Add(new HunterBullet(alltexs[26], Vector2.Subtract(temploc, new Vector2(7, 7)), temp + 1f, 14, 1));
+                        spawnedRotations.Add(temp + 1f);
+                        spawnedBullets.Add(new HunterBullet(alltexs[26], Vector2.Subtract(temploc, new Vector2(7, 7)), temp - 1f, 14, 1));
+                        spawnedRotations.Add(temp - 1);
 
                         if (lvl == 2)
                         {
-                            bulletList.Add(new HunterBullet(alltexs[7], Vector2.Subtract(temploc, new Vector2(7, 7)), temp + .5f, 14, 1));
-                            rotationList.Add(temp + .5f);
-                            bulletList.Add(new HunterBullet(alltexs[7], Vector2.Subtract(temploc, new Vector2(7, 7)), temp - .5f, 14, 1));
-                            rotationList.Add(temp - .5f);
+                            spawnedBullets.Add(new HunterBullet(alltexs[7], Vector2.Subtract(temploc, new Vector2(7, 7)), temp + .5f, 14, 1));
+                            spawnedRotations.Add(temp + .5f);
+                            spawnedBullets.Add(new HunterBullet(alltexs[7], Vector2.Subtract(temploc, new Vector2(7, 7)), temp - .5f, 14, 1));
+                            spawnedRotations.Add(temp - .5f);
                         }
 
                         bulletList.RemoveAt(j);
@@ -126,6 +128,8 @@ namespace GameStateManagement
                         break;
                 }
             }
+            bulletList.AddRange(spawnedBullets);
+            rotationList.AddRange(spawnedRotations);
             zoms = zombies; moneystuff = moneys;
         }
     }
