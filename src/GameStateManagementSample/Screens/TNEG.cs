@@ -2349,7 +2349,7 @@ namespace GameStateManagement
             }
 
             if (gamePlay && !Gameover && puSHOWPOWERUPINT < 40 && puSHOWPOWERUPINT > 0 && !TRIALOVER
-                || gamePlayDual && !Gameover && speedupint < 40 && puSHOWPOWERUPINT > 0 && puSHOWPOWERUPINT > 1 && !TRIALOVER
+                || gamePlayDual && !Gameover && puSHOWPOWERUPINT < 40 && puSHOWPOWERUPINT > 0 && !TRIALOVER
                 || puSHOWNORMAL && !TRIALOVER && !Gameover)
             {
                 spriteBatch.Draw(powerUpTexName, new Rectangle(50, 50, 700, 700), Color.White);
