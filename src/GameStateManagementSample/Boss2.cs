@@ -98,7 +98,7 @@ namespace GameStateManagement
                 float tempDistance = Vector2.Distance(Position, p[0].Position);
                         int snum = 0;
                         for (int i = 0; i < p.Count - 1; i++)
-                            if (Vector2.Distance(Position, p[i].Position) > Vector2.Distance(Position, p[i + 1].Position))
+                            if (tempDistance > Vector2.Distance(Position, p[i + 1].Position))
                             {
                                 tempDistance = Vector2.Distance(Position, p[i + 1].Position);
                                 snum = i + 1;

@@ -136,7 +136,7 @@ namespace GameStateManagement
                 int foc = 0;
                 for (int i = 0; i < p.Count - 1; i++)
                 {
-                    if (Vector2.Distance(this.Position, p[i].Position) > Vector2.Distance(this.Position, p[i + 1].Position))
+                    if (targetDistance > Vector2.Distance(this.Position, p[i + 1].Position))
                     {
                         targetDistance = Vector2.Distance(this.Position, p[i + 1].Position);
                         foc = i + 1;
