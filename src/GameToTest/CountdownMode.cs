@@ -97,6 +97,7 @@ namespace GameStateManagement
                     if (OptionsMenuScreen.antiBS == false)
                     {
                         GameStateManagement.ScreenManager.hit.Play();
+                        player.NearDeath = false;
                         Countdown -= 1000;
                     }
                     else
