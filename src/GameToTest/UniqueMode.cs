@@ -93,8 +93,16 @@ namespace GameStateManagement
                 {
                     if (OptionsMenuScreen.antiBS == false)
                     {
-                        Lives--;
-                        GameStateManagement.ScreenManager.hit.Play();
+                        player.NearDeath = false;
+                        if (Lives == 1)
+                        {
+                            GameOver();
+                        }
+                        else
+                        {
+                            Lives--;
+                            GameStateManagement.ScreenManager.hit.Play();
+                        }
                     }
                     else
                     {
