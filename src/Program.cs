@@ -844,7 +844,7 @@ namespace GameStateManagement
                             {
                                 if (tempPlayers[i].padNum == PlayerIndex.Two)
                                 {
-                                    if (tempPlayers[0].padNum == PlayerIndex.One)
+                                    if (tempPlay[0].padNum == PlayerIndex.One)
                                         tempPlay[1] = tempPlayers[i];
                                     else
                                         tempPlay[0] = tempPlayers[i];
