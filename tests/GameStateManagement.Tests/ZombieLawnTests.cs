@@ -181,7 +181,7 @@ namespace GameStateManagement.Tests
                 h.Press(Buttons.DPadDown);
                 h.Press(Buttons.A);
                 Assert.True(GameHarness.Get<bool>(game, "isTitle"));
-                h.Press(Buttons.B);                       // from the modes to the main title
+                Assert.Equal("main", GameHarness.Get<string>(game, "titleMenu"));
                 h.Press(Buttons.DPadRight);
                 h.Press(Buttons.DPadRight);               // Exit
                 h.Press(Buttons.A);

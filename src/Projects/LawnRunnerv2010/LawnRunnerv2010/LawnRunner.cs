@@ -407,6 +407,7 @@ namespace GameStateManagement
             //Select/A
             else if (((pad0.IsButtonDown(Buttons.A)) && (prevpad1.IsButtonUp(Buttons.A))))
             {
+                bool wasTitle = isTitle;
                 if (controllingIndex == PlayerIndex.One)
                 {
                     if (isPaused)
@@ -533,7 +534,7 @@ namespace GameStateManagement
                             startRound = false;
                     }
                 }
-                if (isTitle)
+                if (wasTitle)
                 {
                     if (titleNum == 0)
                     {
@@ -560,6 +561,7 @@ namespace GameStateManagement
                     }
                     else if (titleNum == 5)
                     {
+                        enemyList[0] = new LawnEnemy(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(500, 400), PlayerIndex.One);
                         bombRunners.Add(new BombRunner(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(300, 200), PlayerIndex.One));
                         bombRunners.Add(enemyList[lvl - 1]);
                         isArcade = true;
@@ -716,6 +718,7 @@ namespace GameStateManagement
             //Select/A
             else if (((pad0.IsButtonDown(Buttons.A)) && (prevpad2.IsButtonUp(Buttons.A))))
             {
+                bool wasTitle = isTitle;
                 if (controllingIndex == PlayerIndex.Two)
                 {
                     if (isPaused)
@@ -842,7 +845,7 @@ namespace GameStateManagement
                             startRound = false;
                     }
                 }
-                if (isTitle)
+                if (wasTitle)
                 {
                     if (titleNum == 0)
                     {
@@ -869,6 +872,7 @@ namespace GameStateManagement
                     }
                     else if (titleNum == 5)
                     {
+                        enemyList[0] = new LawnEnemy(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(500, 400), PlayerIndex.One);
                         bombRunners.Add(new BombRunner(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(300, 200), PlayerIndex.Two));
                         bombRunners.Add(enemyList[lvl - 1]);
                         isArcade = true;
@@ -1025,6 +1029,7 @@ namespace GameStateManagement
             //Select/A
             else if (((pad0.IsButtonDown(Buttons.A)) && (prevpad3.IsButtonUp(Buttons.A))))
             {
+                bool wasTitle = isTitle;
                 if (controllingIndex == PlayerIndex.Three)
                 {
                     if (isPaused)
@@ -1151,7 +1156,7 @@ namespace GameStateManagement
                             startRound = false;
                     }
                 }
-                if (isTitle)
+                if (wasTitle)
                 {
                     if (titleNum == 0)
                     {
@@ -1178,6 +1183,7 @@ namespace GameStateManagement
                     }
                     else if (titleNum == 5)
                     {
+                        enemyList[0] = new LawnEnemy(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(500, 400), PlayerIndex.One);
                         bombRunners.Add(new BombRunner(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(300, 200), PlayerIndex.Three));
                         bombRunners.Add(enemyList[lvl - 1]);
                         isArcade = true;
@@ -1334,6 +1340,7 @@ namespace GameStateManagement
             //Select/A
             else if (((pad0.IsButtonDown(Buttons.A)) && (prevpad4.IsButtonUp(Buttons.A))))
             {
+                bool wasTitle = isTitle;
                 if (controllingIndex == PlayerIndex.Four)
                 {
                     if (isPaused)
@@ -1460,7 +1467,7 @@ namespace GameStateManagement
                             startRound = false;
                     }
                 }
-                if (isTitle)
+                if (wasTitle)
                 {
                     if (titleNum == 0)
                     {
@@ -1487,6 +1494,7 @@ namespace GameStateManagement
                     }
                     else if (titleNum == 5)
                     {
+                        enemyList[0] = new LawnEnemy(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(500, 400), PlayerIndex.One);
                         bombRunners.Add(new BombRunner(content.Load<Texture2D>("Lawnrunner//box"), new Vector2(300, 200), PlayerIndex.Four));
                         bombRunners.Add(enemyList[lvl - 1]);
                         isArcade = true;
