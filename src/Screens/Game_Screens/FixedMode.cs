@@ -191,8 +191,18 @@ namespace GameStateManagement
                 {
                     if (OptionsMenuScreen.antiBS == false)
                     {
-                        Lives--;
-                        ScreenManager.hit.Play();
+                        player.NearDeath = false;
+
+                        if (Lives == 1)
+                        {
+                            GameOver();
+                        }
+
+                        else
+                        {
+                            Lives--;
+                            ScreenManager.hit.Play();
+                        }
                     }
 
                     else
