@@ -80,6 +80,10 @@ namespace GameStateManagement
                 catch
                 {
                     exists = false;
+                    player = new Player();
+                    currentLevel = 1;
+                    level = new Level(currentLevel);
+                    player.setLevel(level);
                 }
                 if (exists)
                 {
