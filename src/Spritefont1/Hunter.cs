@@ -155,10 +155,13 @@ namespace GameStateManagement
             {
                 if (warriorTech||usingPerfTech||usingTech)
                 {
+                    if (warriorTech)
+                    {
+                        changeGun(0);
+                        gun.RemoveAt(gun.Count - 1);
+                        texList.RemoveAt(texList.Count - 1);
+                    }
                     warriorTech = false;
-                    changeGun(0);
-                    gun.RemoveAt(gun.Count - 1);
-                    texList.RemoveAt(texList.Count - 1);
                     gunNum = 0;
                     timer = 0;
                     soundBank.PlayCue("special");
@@ -617,33 +620,33 @@ namespace GameStateManagement
                                     }
                                 }
 
-                                if (strings[i].Equals("Aura Beam") && gun[i].lvl == 1)
+                                if (strings[i].Equals("Aura Beam") && gun[i + 1].lvl == 1)
                                     costs[i] = 1800;
-                                else if (strings[i].Equals("Aura Beam") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Aura Beam") && gun[i + 1].lvl == 2)
                                     costs[i] = 2800;
-                                else if (strings[i].Equals("Aura Gun") && gun[i].lvl == 1)
+                                else if (strings[i].Equals("Aura Gun") && gun[i + 1].lvl == 1)
                                     costs[i] = 600;
-                                else if (strings[i].Equals("Aura Gun") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Aura Gun") && gun[i + 1].lvl == 2)
                                     costs[i] = 1600;
-                                else if (strings[i].Equals("Energy Blast") && gun[i].lvl == 1)
+                                else if (strings[i].Equals("Energy Blast") && gun[i + 1].lvl == 1)
                                     costs[i] = 1200;
-                                else if (strings[i].Equals("Energy Blast") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Energy Blast") && gun[i + 1].lvl == 2)
                                     costs[i] = 2200;
-                                else if (strings[i].Equals("Spirit Bomb") && gun[i].lvl == 1)
+                                else if (strings[i].Equals("Spirit Bomb") && gun[i + 1].lvl == 1)
                                     costs[i] = 800;
-                                else if (strings[i].Equals("Spirit Bomb") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Spirit Bomb") && gun[i + 1].lvl == 2)
                                     costs[i] = 1800;
-                                else if (strings[i].Equals("Spirit Gun") && gun[i].lvl == 1)
+                                else if (strings[i].Equals("Spirit Gun") && gun[i + 1].lvl == 1)
                                     costs[i] = 400;
-                                else if (strings[i].Equals("Spirit Gun") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Spirit Gun") && gun[i + 1].lvl == 2)
                                     costs[i] = 1400;
-                                else if (strings[i].Equals("Energy Shot") && gun[i].lvl == 1)
+                                else if (strings[i].Equals("Energy Shot") && gun[i + 1].lvl == 1)
                                     costs[i] = 200;
-                                else if (strings[i].Equals("Energy Shot") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Energy Shot") && gun[i + 1].lvl == 2)
                                     costs[i] = 1200;
-                                else if (strings[i].Equals("Ulta Shot") && gun[i].lvl == 1)
+                                else if (strings[i].Equals("Ulta Shot") && gun[i + 1].lvl == 1)
                                     costs[i] = 2500;
-                                else if (strings[i].Equals("Ulta Shot") && gun[i].lvl == 2)
+                                else if (strings[i].Equals("Ulta Shot") && gun[i + 1].lvl == 2)
                                     costs[i] = 3500;
                             }
                             strings[gun.Count - 1] = "Back";
