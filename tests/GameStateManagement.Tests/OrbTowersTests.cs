@@ -102,6 +102,13 @@ namespace GameStateManagement.Tests
                 Assert.True(enemy.CurrentHealth > 0);
                 Assert.Equal(150 - bounty, player.Money);
 
+                Waves(game).Round = 21;                   // the win, then play goes on
+                h.Step();
+                Assert.True(GameHarness.Get<bool>(game, "winGame"));
+                h.Press(Buttons.A);
+                h.Step(2);
+                Assert.False(GameHarness.Get<bool>(game, "winGame"));
+
                 h.Press(Buttons.Start);                   // pause: to the title
                 h.Press(Buttons.DPadDown);
                 h.Press(Buttons.A);

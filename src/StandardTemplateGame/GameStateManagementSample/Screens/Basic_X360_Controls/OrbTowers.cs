@@ -238,7 +238,6 @@ namespace GameStateManagement
                     if (statemenu.IsButtonDown(Buttons.A) && previousgamestate.IsButtonUp(Buttons.A))
                     {
                         winGame = false;
-                        waveManager.Round -= 1;
                     }
                     else if (statemenu.IsButtonDown(Buttons.B) && previousgamestate.IsButtonUp(Buttons.B))
                     {
@@ -626,7 +625,6 @@ namespace GameStateManagement
                     if (statemenu.IsButtonDown(Buttons.A) && previousgamestatetwo.IsButtonUp(Buttons.A))
                     {
                         winGame = false;
-                        waveManager.Round -= 1;
                     }
                     else if (statemenu.IsButtonDown(Buttons.B) && previousgamestatetwo.IsButtonUp(Buttons.B))
                     {
@@ -1015,7 +1013,6 @@ namespace GameStateManagement
                     if (statemenu.IsButtonDown(Buttons.A) && previousgamestatethree.IsButtonUp(Buttons.A))
                     {
                         winGame = false;
-                        waveManager.Round -= 1;
                     }
                     else if (statemenu.IsButtonDown(Buttons.B) && previousgamestatethree.IsButtonUp(Buttons.B))
                     {
@@ -1404,7 +1401,6 @@ namespace GameStateManagement
                     if (statemenu.IsButtonDown(Buttons.A) && previousgamestatefour.IsButtonUp(Buttons.A))
                     {
                         winGame = false;
-                        waveManager.Round -= 1;
                     }
                     else if (statemenu.IsButtonDown(Buttons.B) && previousgamestatefour.IsButtonUp(Buttons.B))
                     {
