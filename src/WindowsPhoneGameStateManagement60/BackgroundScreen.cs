@@ -498,6 +498,7 @@ namespace GameStateManagement
                 {
                     steps = 0;
                     totalSpaces++;
+                    Controller();
                 }
             }
             if (steps == 25)
