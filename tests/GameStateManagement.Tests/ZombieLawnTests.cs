@@ -176,6 +176,22 @@ namespace GameStateManagement.Tests
                 h.Press(Buttons.A);                       // level 2
                 Assert.Equal(2, GameHarness.Get<int>(game, "lvl"));
 
+                // The enemies of levels 5 to 20 also turn away from the walls.
+                BombRunner[] enemyList = GameHarness.Get<BombRunner[]>(game, "enemyList");
+                foreach (Type kind in new[] { typeof(LawnEnemy3), typeof(LawnEnemy4) })
+                {
+                    bool turned = false;
+                    foreach (BombRunner later in enemyList.Where(e => e.GetType() == kind))
+                        for (int i = 0; i < 300 && !later.isDead; i++)
+                        {
+                            string direction = GameHarness.Get<string>(later, "direction");
+                            later.Update(new GameTime(), new List<Bomb>(), new List<BombRunner>());
+                            turned |= GameHarness.Get<string>(later, "direction") != direction
+                                && new Rectangle(250, 150, 475, 475).Contains(later.Position);
+                        }
+                    Assert.True(turned, kind.Name);
+                }
+
                 h.Press(Buttons.A);
                 h.Press(Buttons.Start);                   // pause, then the title
                 h.Press(Buttons.DPadDown);

@@ -459,6 +459,7 @@ namespace GameStateManagement
                 {
                     steps = 0;
                     totalSpaces += 1;
+                    Controller();
                 }
                 #endregion
             }
