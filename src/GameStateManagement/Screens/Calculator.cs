@@ -53,7 +53,7 @@ namespace GameStateManagement
 
 
         
-        String monthName = "0"; 
+        String display = "0"; 
 
         string operation = "";
 
@@ -237,45 +237,45 @@ namespace GameStateManagement
                             if (awaitingOperand && operation != "")
                             {
                                 awaitingOperand = false;
-                                firstOperand = float.Parse(monthName, System.Globalization.CultureInfo.InvariantCulture);
-                                monthName = "";
-                                monthName += "0.";
+                                firstOperand = float.Parse(display, System.Globalization.CultureInfo.InvariantCulture);
+                                display = "";
+                                display += "0.";
                                 decimalEntered = true;
                             }
                             else
                             {
-                                monthName += ".";
+                                display += ".";
                                 decimalEntered = true;
                             }
                         }
                     }
                     else if(CALCseclectIconRect.X == 411 && CALCseclectIconRect.Y == 522)
                     {
-                        if(monthName != "" && monthName != "NaN." && monthName != "Infinity." && monthName != "." && monthName != null)
+                        if(display != "" && display != "NaN." && display != "Infinity." && display != "." && display != null)
                         {
                             soundBank.PlayCue("select"); 
-                            secondOperand = float.Parse(monthName, System.Globalization.CultureInfo.InvariantCulture);
+                            secondOperand = float.Parse(display, System.Globalization.CultureInfo.InvariantCulture);
                             if(operation == "+")
                             {
-                                monthName = (firstOperand + secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                display = (firstOperand + secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 firstOperand += secondOperand; 
                                 secondOperand = 0;
                             }
                             else if(operation == "-")
                             {
-                                monthName = (firstOperand - secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                display = (firstOperand - secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 firstOperand -= secondOperand;
                                 secondOperand = 0; 
                             }
                             else if(operation == "x")
                             {
-                                monthName = (firstOperand * secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                display = (firstOperand * secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 firstOperand *= secondOperand;
                                 secondOperand = 0; 
                             }
                             else if(operation == "/")
                             {
-                                monthName = (firstOperand / secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                display = (firstOperand / secondOperand).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                 firstOperand /= secondOperand;
                                 secondOperand = 0; 
                             }
@@ -284,24 +284,24 @@ namespace GameStateManagement
                             decimalEntered = false;
                         }
                     }
-                    else if(monthName.Length < 10)
+                    else if(display.Length < 10)
                     {
                         soundBank.PlayCue("select"); 
                         if(operation == "" || awaitingOperand == false)
                         {
 
-                            if(monthName == "0")
-                            monthName = "";
-                            monthName += count.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                            if(display == "0")
+                            display = "";
+                            display += count.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             
                         }
                         else
                         {
                             awaitingOperand = false;
-                            firstOperand = float.Parse(monthName, System.Globalization.CultureInfo.InvariantCulture);
+                            firstOperand = float.Parse(display, System.Globalization.CultureInfo.InvariantCulture);
                             decimalEntered = false; 
-                            monthName = "";
-                            monthName += count.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                            display = "";
+                            display += count.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
                     else
@@ -310,10 +310,10 @@ namespace GameStateManagement
                         {
                             soundBank.PlayCue("select"); 
                             awaitingOperand = false;
-                            firstOperand = float.Parse(monthName, System.Globalization.CultureInfo.InvariantCulture);
+                            firstOperand = float.Parse(display, System.Globalization.CultureInfo.InvariantCulture);
                             decimalEntered = false;
-                            monthName = "";
-                            monthName += count.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                            display = "";
+                            display += count.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                     }
 
@@ -321,7 +321,7 @@ namespace GameStateManagement
                 else if(currentgamestate.IsButtonDown(Buttons.B) && previousgamestate.IsButtonUp(Buttons.B))
                 {
                     soundBank.PlayCue("back"); 
-                    monthName = "0";
+                    display = "0";
                     firstOperand = secondOperand = 0;
                     decimalEntered = false; 
                     awaitingOperand = false;
@@ -425,15 +425,15 @@ namespace GameStateManagement
 
         private void EvaluatePendingOperation()
         {
-            if (operation == "" || awaitingOperand || monthName == "" || monthName == "NaN." || monthName == "Infinity." || monthName == "." || monthName == null)
+            if (operation == "" || awaitingOperand || display == "" || display == "NaN." || display == "Infinity." || display == "." || display == null)
                 return;
-            secondOperand = float.Parse(monthName, System.Globalization.CultureInfo.InvariantCulture);
+            secondOperand = float.Parse(display, System.Globalization.CultureInfo.InvariantCulture);
             if (operation == "+") firstOperand += secondOperand;
             else if (operation == "-") firstOperand -= secondOperand;
             else if (operation == "x") firstOperand *= secondOperand;
             else if (operation == "/") firstOperand /= secondOperand;
             secondOperand = 0;
-            monthName = firstOperand.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            display = firstOperand.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
 
@@ -451,10 +451,10 @@ namespace GameStateManagement
 
             spriteBatch.Draw(appTex, blankRect, colorMask);
             spriteBatch.Draw(selectIcon, CALCseclectIconRect, colorMask); 
-            if (monthName.Equals("NaN") || monthName.Equals("Infinity"))
+            if (display.Equals("NaN") || display.Equals("Infinity"))
                 spriteBatch.DrawString(font, "ERROR", new Vector2(315, 243), colorMask);
             else 
-                spriteBatch.DrawString(font, monthName, new Vector2(315, 243), colorMask);
+                spriteBatch.DrawString(font, display, new Vector2(315, 243), colorMask);
             spriteBatch.Draw(barTex, new Rectangle(0, 0, 800, 100), colorMask);
 
             if (help)
