@@ -117,8 +117,8 @@ namespace GameStateManagement
 
                     if (zombies[i].CurrentHealth < 1)
                     {
-                        Random ungabunga = new Random();
-                        if (ungabunga.Next(0, 4) == 2)
+                        Random rand = new Random();
+                        if (rand.Next(0, 4) == 2)
                             moneys.Add(new Money(zombies[i].Position, allTexs));
                         zombies.Remove(zombies[i]);
                         i--;
