@@ -190,8 +190,8 @@ namespace GameStateManagement
             if (DifferentColorStreak >= 20) Challenges.ConsecutiveIV = true;
 
             if (TimerTimer >= 3) Challenges.CountDownWizardI = true;
-            if (TimerTimer >= 6) Challenges.CountDownWizardI = true;
-            if (TimerTimer >= 12) Challenges.CountDownWizardI = true;
+            if (TimerTimer >= 6) Challenges.CountDownWizardII = true;
+            if (TimerTimer >= 12) Challenges.CountDownWizardIII = true;
             Challenges.CheckCompletion();
         }
 
